@@ -1,0 +1,37 @@
+using System;
+
+namespace Quatevia.ENCC.RamseceBase.COMMON
+{
+    public class QuateviaException : Exception
+    {
+        public bool AfficherStackTrace;
+        public string TitreFenetre;
+        public QuateviaException(string message, string Context) : base(message)
+        {
+            AfficherStackTrace = true;
+            TitreFenetre = "";
+            TitreFenetre = Context;
+            LogManager.fatal("Message : " + message);
+            LogManager.fatal("Contexte : " + Context);
+        }
+
+        public QuateviaException(string message, string Context, bool affichTrace) : base(message)
+        {
+            AfficherStackTrace = true;
+            TitreFenetre = "";
+            AfficherStackTrace = affichTrace;
+            TitreFenetre = Context;
+            LogManager.fatal("Message : " + message);
+            LogManager.fatal("Contexte : " + Context);
+        }
+    }
+
+    public class QuateviaInfoException : QuateviaException
+    {
+        public QuateviaInfoException(string message) : base(message, "") { }
+        public QuateviaInfoException(string message, string titreFenetre) : base(message, titreFenetre)
+        {
+            TitreFenetre = titreFenetre;
+        }
+    }
+}

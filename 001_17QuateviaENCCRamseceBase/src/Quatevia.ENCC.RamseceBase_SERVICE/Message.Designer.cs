@@ -1,0 +1,305 @@
+#pragma warning disable 1591
+
+namespace Quatevia.ENCC.RamseceBase.SERVICE {
+    /// <summary>
+    ///   Une classe de ressource fortement typée destinée, entre autres, pour la consultation des chaînes localisées.
+    /// </summary>
+    // Cette classe a été générée automatiquement par la classe StronglyTypedResourceBuilder
+    // à l'aide d'un outil, tel que ResGen ou Visual Studio.
+    // Pour ajouter ou supprimer un membre, modifiez votre fichier .ResX, puis réexécutez ResGen
+    // avec l'option /str ou régénérez votre projet VS.
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class Message {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Message() {
+        }
+        
+        /// <summary>
+        ///   Retourne l'instance ResourceManager mise en cache utilisée par cette classe.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Quatevia.ENCC.RamseceBase.SERVICE.Message", typeof(Message).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Remplace la propriété CurrentUICulture du thread actuel pour toutes
+        ///   les recherches de ressources à l'aide de cette classe de ressource fortement typée.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à AR_INTROUVABLE.
+        /// </summary>
+        public static string ARCHIVE_INTROUVABLE {
+            get {
+                return ResourceManager.GetString("ARCHIVE_INTROUVABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_AUCUN_FICHIER.
+        /// </summary>
+        public static string AUCUN_FICHIER {
+            get {
+                return ResourceManager.GetString("AUCUN_FICHIER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_AU_MOINS_N_SIGNATURE.
+        /// </summary>
+        public static string ERR_SIGNATURE_NULL {
+            get {
+                return ResourceManager.GetString("ERR_SIGNATURE_NULL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_BLOQUANTE_T%.
+        /// </summary>
+        public static string ERREUR_BLOQUANTE {
+            get {
+                return ResourceManager.GetString("ERREUR_BLOQUANTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_CREATION_TABLE :{0}_SVP_Verifier.
+        /// </summary>
+        public static string ERREUR_CREATION_TABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_CREATION_TABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_DROP_TABLE :{0}_SVP_Verifier.
+        /// </summary>
+        public static string ERREUR_DROP_TABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_DROP_TABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_FICHIER_IMPORT_INTROUVABLE.
+        /// </summary>
+        public static string ERREUR_FICHIER_IMPORT_INTROUVABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_FICHIER_IMPORT_INTROUVABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_IDENTIFICATION_INTROUVABLE.
+        /// </summary>
+        public static string ERREUR_IDENTIFICATION_INTROUVABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_IDENTIFICATION_INTROUVABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_INSERTION_TABLE :{0}_SVP_Verifier.
+        /// </summary>
+        public static string ERREUR_INSERTION_TABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_INSERTION_TABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_INSERTION_UMSA.
+        /// </summary>
+        public static string ERREUR_INSERTION_UMSA {
+            get {
+                return ResourceManager.GetString("ERREUR_INSERTION_UMSA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_SUPP_ETAPE_CONTROLE.
+        /// </summary>
+        public static string ERREUR_SUPP_ETAPE {
+            get {
+                return ResourceManager.GetString("ERREUR_SUPP_ETAPE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_SUPP_FICHIER.
+        /// </summary>
+        public static string ERREUR_SUPP_FICHIER {
+            get {
+                return ResourceManager.GetString("ERREUR_SUPP_FICHIER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_SUPP_INDENTIFICATION.
+        /// </summary>
+        public static string ERREUR_SUPP_IDENT {
+            get {
+                return ResourceManager.GetString("ERREUR_SUPP_IDENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_UMSA.
+        /// </summary>
+        public static string ERREUR_UMSA {
+            get {
+                return ResourceManager.GetString("ERREUR_UMSA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_UPDATE_ETAPE_CONTROLE.
+        /// </summary>
+        public static string ERREUR_UPDATE_ETAPE {
+            get {
+                return ResourceManager.GetString("ERREUR_UPDATE_ETAPE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_UPDATE_INDENTIFICATION.
+        /// </summary>
+        public static string ERREUR_UPDATE_IDENT {
+            get {
+                return ResourceManager.GetString("ERREUR_UPDATE_IDENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ERREUR_UPDATE_RHS.
+        /// </summary>
+        public static string ERREUR_UPDATE_RHS {
+            get {
+                return ResourceManager.GetString("ERREUR_UPDATE_RHS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à EXPORT_EPOP.
+        /// </summary>
+        public static string EXPORT_EPOP {
+            get {
+                return ResourceManager.GetString("EXPORT_EPOP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à EXPORT_PARAM_KO.
+        /// </summary>
+        public static string EXPORT_PARAM_KO {
+            get {
+                return ResourceManager.GetString("EXPORT_PARAM_KO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à EXPORT_PARAM_OK.
+        /// </summary>
+        public static string EXPORT_PARAM_OK {
+            get {
+                return ResourceManager.GetString("EXPORT_PARAM_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à IMPORT_PARAM_KO.
+        /// </summary>
+        public static string IMPORT_PARAM_KO {
+            get {
+                return ResourceManager.GetString("IMPORT_PARAM_KO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à IMPORT_PARAM_OK.
+        /// </summary>
+        public static string IMPORT_PARAM_OK {
+            get {
+                return ResourceManager.GetString("IMPORT_PARAM_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à IMPOSSIBLE_D_EZIPPER.
+        /// </summary>
+        public static string IMPOSSIBLE_DEZIPPER {
+            get {
+                return ResourceManager.GetString("IMPOSSIBLE_DEZIPPER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à LIEN_OUVERTURE_RAPPORT_ERREURS.
+        /// </summary>
+        public static string LIEN_RAPPORT_ERREUR {
+            get {
+                return ResourceManager.GetString("LIEN_RAPPORT_ERREUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à PAS_AUTHORISATION.
+        /// </summary>
+        public static string NOT_AUTHORISATION {
+            get {
+                return ResourceManager.GetString("NOT_AUTHORISATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à EXPORT_PARAM_KO.
+        /// </summary>
+        public static string PARAM_ENREGISTRER_OK {
+            get {
+                return ResourceManager.GetString("PARAM_ENREGISTRER_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à PARAM_REP_OK.
+        /// </summary>
+        public static string PARAM_REP_OK {
+            get {
+                return ResourceManager.GetString("PARAM_REP_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à TRANSMISSION_INDISPO_HAD.
+        /// </summary>
+        public static string TRANSMISSION_INDISPO_HAD {
+            get {
+                return ResourceManager.GetString("TRANSMISSION_INDISPO_HAD", resourceCulture);
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -74,7 +74,7 @@ namespace Quatevia.ENCC.RamseceBase.DAL
             ConnectionBase();
             if (_transactionSpecifique != null && _transactionSpecifique.Connection != null)
             {
-                if (_cmd == null || _cmd.Connection == null) _cmd = _transactionSpecifique.Connection.CreateCommand();
+                _cmd = _transactionSpecifique.Connection.CreateCommand();
             }
             else _cmd = _connexion.CreateCommand();
         }

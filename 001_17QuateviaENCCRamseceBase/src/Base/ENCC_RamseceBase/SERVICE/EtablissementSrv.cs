@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
-using Quatevia.Ramsece.ParamRep.PModel;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
-using Quatevia.ENCC.RamseceBase.DATA;
 
 namespace Quatevia.ENCC.RamseceBase.SERVICE
 {

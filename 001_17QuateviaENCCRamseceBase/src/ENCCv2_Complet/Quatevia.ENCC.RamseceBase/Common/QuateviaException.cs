@@ -24,6 +24,14 @@ namespace Quatevia.ENCC.RamseceBase.COMMON
             LogManager.fatal("Message : " + message);
             LogManager.fatal("Contexte : " + Context);
         }
+
+        public QuateviaException(Exception inner, string Context) : base(inner.Message, inner)
+        {
+            AfficherStackTrace = !(inner is QuateviaException) || ((QuateviaException)inner).AfficherStackTrace;
+            TitreFenetre = Context;
+            LogManager.fatal("Message : " + inner.Message);
+            LogManager.fatal("Contexte : " + Context);
+        }
     }
 
     public class QuateviaInfoException : QuateviaException

@@ -604,6 +604,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à SELECT NUM_UM, ID_SA FROM UM_SAC.
+        /// </summary>
+        public static string SELECT_UMSA {
+            get {
+                return ResourceManager.GetString("SELECT_UMSA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à SELECT * FROM VARCOMPL where NUMSEJ={0}.
         /// </summary>
         public static string SELECT_VARCOMPL {
@@ -745,6 +754,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string TABLE_VERRAMSECE {
             get {
                 return ResourceManager.GetString("TABLE_VERRAMSECE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à UPDATE ETABLISSEMENT SET EtabCourant = 0.
+        /// </summary>
+        public static string UPDATE_ETAB_SETFALSE_COURRANT {
+            get {
+                return ResourceManager.GetString("UPDATE_ETAB_SETFALSE_COURRANT", resourceCulture);
             }
         }
         

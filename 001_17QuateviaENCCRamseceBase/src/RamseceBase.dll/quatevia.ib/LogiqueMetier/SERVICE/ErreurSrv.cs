@@ -75,7 +75,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 Format format = new Format();
                 format.ChampFormat.Add(new ChampFormat("IDFichier", 0, 0, DbType.Int32, idFichier));
 
-                string requete = "SELECT * FROM Erreur WHERE IDFichier=@IDFichier and Ligne='' ORDER BY NumLigne";
+                string requete = "SELECT Code, Libelle, COUNT(*), Bloquant, SUM(NumLigne > 0) FROM Erreur WHERE IDFichier=@IDFichier GROUP BY Code, Libelle, Bloquant ORDER BY Code";
                 lstLine = Etat.BaseEtab.Selection(requete, format);
             }
             catch (Exception ex)

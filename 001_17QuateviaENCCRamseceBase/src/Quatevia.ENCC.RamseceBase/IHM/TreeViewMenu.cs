@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Quatevia.ENCC.RamseceBase.DOMAINE;
+using Quatevia.ENCC.RamseceBase.SERVICE;
+
+namespace Quatevia.ENCC.RamseceBase.IHM
+{
+    /// <summary>
+    /// Menu en arbre des écrans du logiciel (instance unique).
+    /// Le menu XML liste un élément Ecran par écran : &lt;Ecran Titre="..." Controle="ucXxx" Etape="A_IDENT_ETAB" /&gt;
+    /// </summary>
+    public class TreeViewMenu : TreeView
+    {
+        #region Membres
+        private static TreeViewMenu _instance;
+        private string _fileName;
+        private Control _containerCible;
+        #endregion
+
+        #region Constructeurs / Destructeurs
+        private TreeViewMenu()
+        {
+            HideSelection = false;
+            BeforeSelect += new TreeViewCancelEventHandler(TreeViewMenu_BeforeSelect);
+            AfterSelect += new TreeViewEventHandler(TreeViewMenu_AfterSelect);
+        }
+
+        /// <summary>
+        /// Retourne l'instance unique du menu
+        /// </summary>
+        public static TreeViewMenu GetInstance()
+        {
+            if (_instance == null || _instance.IsDisposed)
+            {
+                _instance = new TreeViewMenu();
+            }
+            return _instance;
+        }
+        #endregion
+
+        #region Accesseurs
+        /// <summary>
+        /// Contenu XML du menu
+        /// </summary>
+        public string FileName
+        {
+            get { return _fileName; }
+            set { _fileName = value; }
+        }
+
+        /// <summary>
+        /// Conteneur dans lequel l'écran sélectionné est affiché
+        /// </summary>
+        public Control ContainerCible
+        {
+            get { return _containerCible; }
+            set { _containerCible = value; }
+        }
+        #endregion
+
+        #region Méthodes
+        /// <summary>
+        /// Reconstruit les noeuds à partir du menu XML
+        /// </summary>
+        public void RechargerTreeView()
+        {
+            Nodes.Clear();
+            if (string.IsNullOrEmpty(_fileName))
+            {
+                return;
+            }
+            XmlDocument menu = new XmlDocument();
+            menu.LoadXml(_fileName);
+            foreach (XmlElement ecran in menu.DocumentElement.SelectNodes("Ecran"))
+            {
+                TreeNode noeud = new TreeNode(ecran.GetAttribute("Titre"));
+                noeud.Name = ecran.GetAttribute("Controle");
+                noeud.Tag = (EnumEtape)Enum.Parse(typeof(EnumEtape), ecran.GetAttribute("Etape"));
+                Nodes.Add(noeud);
+            }
+        }
+
+        /// <summary>
+        /// Active chaque écran selon la visibilité de son étape
+        /// </summary>
+        public void GererAffichageMenu()
+        {
+            EtapeSrv srv = new EtapeSrv();
+            srv.CreationTableEtape();
+            foreach (TreeNode noeud in Nodes)
+            {
+                noeud.ForeColor = srv.RecupererVisibilite((EnumEtape)noeud.Tag) ? SystemColors.WindowText : SystemColors.GrayText;
+            }
+        }
+
+        /// <summary>
+        /// Indique si l'écran du noeud est accessible
+        /// </summary>
+        public bool EstActif(TreeNode noeud)
+        {
+            return noeud.ForeColor != SystemColors.GrayText;
+        }
+
+        /// <summary>
+        /// Recrée l'écran affiché
+        /// </summary>
+        public void RechargerUserControle()
+        {
+            if (SelectedNode != null)
+            {
+                AfficherEcran(SelectedNode);
+            }
+        }
+
+        /// <summary>
+        /// Crée l'écran du noeud et l'affiche dans le conteneur cible
+        /// </summary>
+        public UserControl AfficherEcran(TreeNode noeud)
+        {
+            UserControl ecran = null;
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = assembly.IsDynamic ? null : assembly.GetExportedTypes().FirstOrDefault(t => t.Name == noeud.Name && typeof(UserControl).IsAssignableFrom(t));
+                if (ecran == null && type != null)
+                {
+                    ecran = (UserControl)Activator.CreateInstance(type);
+                }
+            }
+            if (ecran != null && _containerCible != null)
+            {
+                while (_containerCible.Controls.Count > 0)
+                {
+                    _containerCible.Controls[0].Dispose();
+                }
+                ecran.Dock = DockStyle.Fill;
+                _containerCible.Controls.Add(ecran);
+                ecran.Focus();
+            }
+            return ecran;
+        }
+
+        private void TreeViewMenu_BeforeSelect(object sender, TreeViewCancelEventArgs e)
+        {
+            e.Cancel = !EstActif(e.Node);
+        }
+
+        private void TreeViewMenu_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            AfficherEcran(e.Node);
+        }
+        #endregion
+    }
+}

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Xml;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
+using Quatevia.ePMSI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -50,6 +52,19 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             new EtablissementSrv().Enregistrer(etab, true);
             Etat.EtabEnCours = new EtablissementSrv().RecupererEtabEnCours();
             return Etat.EtabEnCours;
+        }
+
+        /// <summary>
+        /// Pointe le client e-POP (fichier livré à côté du programme) sur le serveur e-POP de 127.0.0.1:port
+        /// </summary>
+        public static void ConfigurerClientEPop(int port)
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(EPOPClientConfiguration.FichierConfiguration);
+            config.DocumentElement["DirectConnect"].InnerText = "false";
+            config.DocumentElement["EpopServerIP"].InnerText = "127.0.0.1";
+            config.DocumentElement["EpopServerPort"].InnerText = port.ToString();
+            config.Save(EPOPClientConfiguration.FichierConfiguration);
         }
     }
 }

@@ -8,7 +8,6 @@ using System.IO.Compression;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ePMSI;
-using Quatevia.ePMSI.UI;
 using Quatevia.Outils.ZipLib;
 using System.Runtime.CompilerServices;
 using System.Runtime;

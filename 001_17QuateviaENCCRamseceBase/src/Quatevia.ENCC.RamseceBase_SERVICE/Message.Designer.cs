@@ -68,6 +68,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à Aucun rapport à afficher : aucun fichier n'a été importé..
+        /// </summary>
+        public static string ERREUR_RAPPORT_INTROUVABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_RAPPORT_INTROUVABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à ERREUR_AU_MOINS_N_SIGNATURE.
         /// </summary>
         public static string ERR_SIGNATURE_NULL {
@@ -257,6 +266,42 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à Ce fichier est obligatoire..
+        /// </summary>
+        public static string INFO_FICHIER_OBLIGATOIRE {
+            get {
+                return ResourceManager.GetString("INFO_FICHIER_OBLIGATOIRE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à L'import ne peut aboutir : le fichier comporte des anomalies bloquantes. Corrigez-les dans votre fichier et recommencez l'import..
+        /// </summary>
+        public static string INFO_IMPORT_FICHIER_FAUTEBLOQUANTE {
+            get {
+                return ResourceManager.GetString("INFO_IMPORT_FICHIER_FAUTEBLOQUANTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le fichier a été importé ; il comporte des anomalies non bloquantes..
+        /// </summary>
+        public static string INFO_IMPORT_FICHIER_FAUTENONBLOQUANTE {
+            get {
+                return ResourceManager.GetString("INFO_IMPORT_FICHIER_FAUTENONBLOQUANTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le fichier a été importé sans erreur..
+        /// </summary>
+        public static string INFO_IMPORT_FICHIER_OK {
+            get {
+                return ResourceManager.GetString("INFO_IMPORT_FICHIER_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à LIEN_OUVERTURE_RAPPORT_ERREURS.
         /// </summary>
         public static string LIEN_RAPPORT_ERREUR {
@@ -289,6 +334,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string PARAM_REP_OK {
             get {
                 return ResourceManager.GetString("PARAM_REP_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Importation.
+        /// </summary>
+        public static string TITRE_IMPORTATION {
+            get {
+                return ResourceManager.GetString("TITRE_IMPORTATION", resourceCulture);
             }
         }
         

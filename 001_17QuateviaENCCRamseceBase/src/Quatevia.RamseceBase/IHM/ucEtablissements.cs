@@ -7,7 +7,6 @@ using System.Drawing;
 using Quatevia.ENCC.RamseceBase.COMMON.Properties;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
-using Quatevia.ENCC.RamseceBase.HANDLER;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 
 namespace Quatevia.ENCC.RamseceBase.IHM
@@ -896,7 +895,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         {
             DataGridViewCell cell = grEtablissements.Rows[e.RowIndex].Cells[3];
             var flatCheckBoxCell = cell as DataGridViewCheckBoxCell;
-            flatCheckBoxCell.FlatStyle = FlatStyle.Popup;
+            flatCheckBoxCell.FlatStyle = FlatStyle.Flat;
             flatCheckBoxCell.Style.ForeColor = Color.DarkGray;
             cell.ReadOnly = true;
         }

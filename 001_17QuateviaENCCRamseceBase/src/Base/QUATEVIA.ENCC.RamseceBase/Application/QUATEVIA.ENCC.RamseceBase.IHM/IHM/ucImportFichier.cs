@@ -6,11 +6,11 @@ namespace Quatevia.ENCC.RamseceBase.IHM
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
-    using Quatevia.ENCC.RamseceBase.BIZ;
     using Quatevia.ENCC.RamseceBase.COMMON;
     using Quatevia.ENCC.RamseceBase.DAL;
     using Quatevia.ENCC.RamseceBase.DOMAINE;
     using Quatevia.ENCC.RamseceBase.SERVICE;
+    using Message = Quatevia.ENCC.RamseceBase.SERVICE.Message;
 
     #endregion ImportationDonnees
 
@@ -429,7 +429,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                     _nomFichierHtml.Directory.Create();
                 }
 
-                FileInfo fiXML = new FileInfo(_nomFichierHtml.FullName.ToLower().Replace(".html", ".xml"));
+                FileInfo fiXML = new FileInfo(_nomFichierHtml.FullName.Replace(".html", ".xml"));
 
                 // Mise a jour du fichier XML
                 _dsControle.WriteXml(fiXML.FullName);

@@ -114,11 +114,11 @@ namespace Quatevia.ENCC.RAMSECE
                 {
                     FichierImportSrv fichierImportSrv = new FichierImportSrv();
                     EtapeSrv etapeSrv = new EtapeSrv();
-                    if (etapeSrv.RecupererEtape(EnumEtape.PrepareEnregistreur).Valide == false)
+                    if (etapeSrv.RecupererEtape(EnumEtape.C_IMPORT_AGGIR).Valide == false)
                     {
                         if (fichierImportSrv.RecupererFichierImportParId(1).ImportOK && fichierImportSrv.RecupererFichierImportParId(1).NbLignes > 0)
                         {
-                            etapeSrv.ValiderEtape(EnumEtape.PrepareEnregistreur);
+                            etapeSrv.ValiderEtape(EnumEtape.C_IMPORT_AGGIR);
                         }
                     }
                 }

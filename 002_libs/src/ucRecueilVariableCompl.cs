@@ -19,7 +19,7 @@ namespace Quatevia.ENCC.RAMSECE
         private dsControle _ctrlVarCompl; 
         private SERVICE.RecueilVariableCompl_Srv _srvRecueilVarComp = new SERVICE.RecueilVariableCompl_Srv();
         private EtapeSrv _srvEtape = new EtapeSrv();
-        private EnumEtape _etapeEnCours = EnumEtape.ControleRecueilVariablesCompl;
+        private EnumEtape _etapeEnCours = EnumEtape.D_FICHIER;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblTitre;
         private Quatevia.ENCC.RamseceBase.IHM.ucImportFichier fImpRecueilVariableCompl;
@@ -94,7 +94,7 @@ namespace Quatevia.ENCC.RAMSECE
 
                 fImpRecueilVariableCompl.DsControle = _ctrlVarCompl;
 
-                fImpRecueilVariableCompl.NomFichierExportCSV = new FileInfo(fImpRecueilVariableCompl.NomFichierHtml.FullName.ToLower().Replace("_rapport.html", "_Module_ControleVariablesComplementaires_RapportOrigine.csv"));
+                fImpRecueilVariableCompl.NomFichierExportCSV = new FileInfo(Path.Combine(fImpRecueilVariableCompl.NomFichierHtml.DirectoryName, fImpRecueilVariableCompl.NomFichierHtml.Name.ToLower()).Replace("_rapport.html", "_Module_ControleVariablesComplementaires_RapportOrigine.csv"));
                 new SERVICE.RecueilVariableCompl_Srv().GenererCSVStandard(_ctrlVarCompl, fImpRecueilVariableCompl.NomFichierExportCSV.FullName);
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace Quatevia.ENCC.RAMSECE
             // 
             this.fImpRecueilVariableCompl.BtEnregistrerVisible = true;
             this.fImpRecueilVariableCompl.CheminTextBox = "";
-            this.fImpRecueilVariableCompl.EtapeEnCours = Quatevia.ENCC.RamseceBase.DOMAINE.EnumEtape.ControleRecueilVariablesCompl;
+            this.fImpRecueilVariableCompl.EtapeEnCours = Quatevia.ENCC.RamseceBase.DOMAINE.EnumEtape.D_FICHIER;
             this.fImpRecueilVariableCompl.FichierObligatoire = false;
             this.fImpRecueilVariableCompl.FicImport = null;
             this.fImpRecueilVariableCompl.Location = new System.Drawing.Point(19, 98);

@@ -36,6 +36,22 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// </summary>
         public const string NOM_BD = "Ramsece.db";
 
+        /// <summary>
+        /// Champs d'une ligne du fichier des variables complémentaires, dans l'ordre du fichier
+        /// </summary>
+        public static readonly string[] CHAMPS_FICHIERVARIABLECOMPL = {
+            "IIR", "TYPE_HEBERGEMENT", "TYPE_PRISE_CHARGE", "AUTRE_PRISE_EN_CHARGE", "T2AUXLONG_COURS",
+            "HOSP_PLUS_DE_48H", "HOSPIT_PREVUE_NC", "RECOURS_SEANCE_KINE", "RECOURS_SEANCE_PSYCHO", "RECOURS_SEANCE_ERGO",
+            "ALIMENTATON_SPEC", "HOSPITALISATION_A_DOMICILE", "ASSISTANCE_RESP", "NUTRITION_PARENTERALE", "TRAIT_INTRA_THECAUX",
+            "SOINS_PALLIATIFS", "CHIMIO", "NUTRITION_ENTERALE", "PRISE_EN_CHARGE_DOULEUR", "AUTRES_TRAITEMENTS",
+            "PANSEMENT_COMPLEXE", "REEDUCATION_ORTHO", "REEDUCATION_NEURO", "SOINS_NURSING", "TRANSFUSION",
+            "SURVEILLANCE_APLASIE" };
+
+        /// <summary>
+        /// Préfixe de la clé MD5 de la première ligne du fichier des ETP réels
+        /// </summary>
+        public const string _CleMD5_EtpReele = "RECUETPR";
+
         #endregion
 
         #region Accesseurs

@@ -68,11 +68,137 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à AUTRE.
+        /// </summary>
+        public static string AUTRE_UNITE_PRIVATIF_LIBERTE {
+            get {
+                return ResourceManager.GetString("AUTRE_UNITE_PRIVATIF_LIBERTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à  : valeur attendue O ou N (hospitalisation à domicile déclarée)..
+        /// </summary>
+        public static string CTRL_SPEC239 {
+            get {
+                return ResourceManager.GetString("CTRL_SPEC239", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à  : ne doit pas être renseigné sans hospitalisation à domicile..
+        /// </summary>
+        public static string CTRL_SPEC240 {
+            get {
+                return ResourceManager.GetString("CTRL_SPEC240", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Erreur lors du contrôle du fichier..
+        /// </summary>
+        public static string ERREUR_CONTROLE_FICHIER {
+            get {
+                return ResourceManager.GetString("ERREUR_CONTROLE_FICHIER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Erreur lors de la suppression de la table .
+        /// </summary>
+        public static string ERREUR_DESTRUCTION_TABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_DESTRUCTION_TABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ASA_H.
+        /// </summary>
+        public static string ERREUR_LIGNE_ASA_H {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_ASA_H", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ASA_MP.
+        /// </summary>
+        public static string ERREUR_LIGNE_ASA_MP {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_ASA_MP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ENTETE.
+        /// </summary>
+        public static string ERREUR_LIGNE_ENTETE {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_ENTETE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à IDE.
+        /// </summary>
+        public static string ERREUR_LIGNE_IDE {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_IDE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à NBTOT_ETP.
+        /// </summary>
+        public static string ERREUR_LIGNE_NBTOT_ETP {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_NBTOT_ETP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à NBTOT_MIN.
+        /// </summary>
+        public static string ERREUR_LIGNE_NBTOT_MIN {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_NBTOT_MIN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à NB_CHAMP.
+        /// </summary>
+        public static string ERREUR_LIGNE_NB_CHAMP {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_NB_CHAMP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à TYPE_ACTIV.
+        /// </summary>
+        public static string ERREUR_LIGNE_TYPE_ACTIV {
+            get {
+                return ResourceManager.GetString("ERREUR_LIGNE_TYPE_ACTIV", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à Aucun rapport à afficher : aucun fichier n'a été importé..
         /// </summary>
         public static string ERREUR_RAPPORT_INTROUVABLE {
             get {
                 return ResourceManager.GetString("ERREUR_RAPPORT_INTROUVABLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Erreur lors de la suppression de la table .
+        /// </summary>
+        public static string ERREUR_SUPPRESSION_TABLE {
+            get {
+                return ResourceManager.GetString("ERREUR_SUPPRESSION_TABLE", resourceCulture);
             }
         }
         
@@ -239,6 +365,42 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à PASA.
+        /// </summary>
+        public static string HEBERGEMENT_ADULTE {
+            get {
+                return ResourceManager.GetString("HEBERGEMENT_ADULTE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à HP.
+        /// </summary>
+        public static string HEBERGEMENT_ADULTES {
+            get {
+                return ResourceManager.GetString("HEBERGEMENT_ADULTES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à UH.
+        /// </summary>
+        public static string HEBERGEMENT_ENFANT {
+            get {
+                return ResourceManager.GetString("HEBERGEMENT_ENFANT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à HT.
+        /// </summary>
+        public static string HEBERGEMENT_ENFANTS {
+            get {
+                return ResourceManager.GetString("HEBERGEMENT_ENFANTS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à IMPORT_PARAM_KO.
         /// </summary>
         public static string IMPORT_PARAM_KO {
@@ -302,11 +464,119 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à La clé de contrôle de la première ligne est invalide..
+        /// </summary>
+        public static string LIBELLE_CLE_CONTROLE_INVALIDE {
+            get {
+                return ResourceManager.GetString("LIBELLE_CLE_CONTROLE_INVALIDE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à fichier_RecueilETPCalcule.ctr.txt.
+        /// </summary>
+        public static string LIBELLE_ERREURS_FIC_RECUEILETP {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREURS_FIC_RECUEILETP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le nombre d'ETP ASH est négatif..
+        /// </summary>
+        public static string LIBELLE_ERREUR_ASA_H {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_ASA_H", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le nombre d'ETP ASA/AMP est négatif..
+        /// </summary>
+        public static string LIBELLE_ERREUR_ASA_MP {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_ASA_MP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le nombre d'ETP IDE est négatif..
+        /// </summary>
+        public static string LIBELLE_ERREUR_IDE {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_IDE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le nombre total d'ETP est négatif..
+        /// </summary>
+        public static string LIBELLE_ERREUR_NBTOT_ETP {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_NBTOT_ETP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le nombre total de minutes est négatif..
+        /// </summary>
+        public static string LIBELLE_ERREUR_NBTOT_MIN {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_NBTOT_MIN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le type d'activité est inconnu..
+        /// </summary>
+        public static string LIBELLE_ERREUR_TYPEACTIV {
+            get {
+                return ResourceManager.GetString("LIBELLE_ERREUR_TYPEACTIV", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à RECUVARCOMPL.
+        /// </summary>
+        public static string LIB_CLE_PRIVATE {
+            get {
+                return ResourceManager.GetString("LIB_CLE_PRIVATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à LIEN_OUVERTURE_RAPPORT_ERREURS.
         /// </summary>
         public static string LIEN_RAPPORT_ERREUR {
             get {
                 return ResourceManager.GetString("LIEN_RAPPORT_ERREUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à fichier_VariablesComplementaires.ctr.txt.
+        /// </summary>
+        public static string NOM_FIC_DETAIL_ERREURS_VARIABLECOMPL {
+            get {
+                return ResourceManager.GetString("NOM_FIC_DETAIL_ERREURS_VARIABLECOMPL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à VariablesComplementaires.tra.
+        /// </summary>
+        public static string NOM_FIC_EXPORT_VARIABLECOMPL {
+            get {
+                return ResourceManager.GetString("NOM_FIC_EXPORT_VARIABLECOMPL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à VariablesComplementaires.in.
+        /// </summary>
+        public static string NOM_FIC_VARIABLECOMPL {
+            get {
+                return ResourceManager.GetString("NOM_FIC_VARIABLECOMPL", resourceCulture);
             }
         }
         
@@ -338,6 +608,24 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à PA.
+        /// </summary>
+        public static string PHASE_AIGUE {
+            get {
+                return ResourceManager.GetString("PHASE_AIGUE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Veuillez sélectionner le fichier des résidents à importer..
+        /// </summary>
+        public static string QUESTION_SELECT_PATH_RESIDENT {
+            get {
+                return ResourceManager.GetString("QUESTION_SELECT_PATH_RESIDENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à Importation.
         /// </summary>
         public static string TITRE_IMPORTATION {
@@ -352,6 +640,24 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string TRANSMISSION_INDISPO_HAD {
             get {
                 return ResourceManager.GetString("TRANSMISSION_INDISPO_HAD", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à N.
+        /// </summary>
+        public static string VAL_NON {
+            get {
+                return ResourceManager.GetString("VAL_NON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à O.
+        /// </summary>
+        public static string VAL_OUI {
+            get {
+                return ResourceManager.GetString("VAL_OUI", resourceCulture);
             }
         }
     }

@@ -12,7 +12,6 @@ using Quatevia.ENCC.RAMSECE.DOMAINE;
 using Quatevia.ENCC.RAMSECE.SERVICE;
 using Etape = Quatevia.ENCC.RamseceBase.DOMAINE.EnumEtape;
 using System.Collections;
-using ePMSI;
 
 namespace Quatevia.ENCC.RAMSECE
 {
@@ -87,10 +86,10 @@ namespace Quatevia.ENCC.RAMSECE
 
             string msgFichierMisAJour = string.Empty;
 
-            if (!this._srvEtape.RecupererVisibilite(Etape.verCohe))
+            if (!this._srvEtape.RecupererVisibilite(Etape.Z_TRANSMISSION))
             {
                 msgFichierMisAJour = "Les fichiers de données sources ont été importés";
-                if (!this._srvEtape.RecupererEtape(Etape.import).Valide)
+                if (!this._srvEtape.RecupererEtape(Etape.D_FICHIER).Valide)
                 {
                     //sur le composant q partir duquel les fichiers ont été importés
                     msgFichierMisAJour += " sur l'onglet 'Import/Export'";
@@ -118,7 +117,7 @@ namespace Quatevia.ENCC.RAMSECE
                 {
                     msgFichierMisAJour = "Le contrôle de vos fichiers n'a pas été effectué ou les fichiers ont été modifiés.";
                     MessageQuatevia.MessageError("Transmission des données impossible", msgFichierMisAJour);
-                    this._srvEtape.MAJEtape(new Quatevia.ENCC.RamseceBase.DOMAINE.Etape(Etape.verCohe, false, false));
+                    this._srvEtape.MAJEtape(new Quatevia.ENCC.RamseceBase.DOMAINE.Etape(Etape.Z_TRANSMISSION, false, false));
                 }
 
             }

@@ -4,9 +4,8 @@ using Quatevia.ENCC.RAMSECE.DOMAINE;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
-using Quatevia.ENCC.RamseceBase.SERVICE.Etat;
+using static Quatevia.ENCC.RamseceBase.SERVICE.Etat;
 using System.Data;
-using System.Windows.Forms;
 
 namespace Quatevia.ENCC.RAMSECE.SERVICE
 {

@@ -19,13 +19,13 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         private static TreeViewMenu _instance;
         private string _fileName;
         private Control _containerCible;
+        private bool _rechargement;
         #endregion
 
         #region Constructeurs / Destructeurs
         private TreeViewMenu()
         {
             HideSelection = false;
-            BeforeSelect += new TreeViewCancelEventHandler(TreeViewMenu_BeforeSelect);
             AfterSelect += new TreeViewEventHandler(TreeViewMenu_AfterSelect);
         }
 
@@ -68,24 +68,36 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         /// </summary>
         public void RechargerTreeView()
         {
-            Nodes.Clear();
-            if (string.IsNullOrEmpty(_fileName))
+            string ecranAffiche = SelectedNode != null ? SelectedNode.Name : null;
+            _rechargement = true;
+            BeginUpdate();
+            try
             {
-                return;
+                Nodes.Clear();
+                if (!string.IsNullOrEmpty(_fileName))
+                {
+                    XmlDocument menu = new XmlDocument();
+                    menu.LoadXml(_fileName);
+                    foreach (XmlElement ecran in menu.DocumentElement.SelectNodes("Ecran"))
+                    {
+                        TreeNode noeud = new TreeNode(ecran.GetAttribute("Titre"));
+                        noeud.Name = ecran.GetAttribute("Controle");
+                        noeud.Tag = (EnumEtape)Enum.Parse(typeof(EnumEtape), ecran.GetAttribute("Etape"));
+                        Nodes.Add(noeud);
+                    }
+                }
+                // l'écran affiché reste sélectionné, sans être recréé
+                SelectedNode = ecranAffiche != null && Nodes.ContainsKey(ecranAffiche) ? Nodes[ecranAffiche] : null;
             }
-            XmlDocument menu = new XmlDocument();
-            menu.LoadXml(_fileName);
-            foreach (XmlElement ecran in menu.DocumentElement.SelectNodes("Ecran"))
+            finally
             {
-                TreeNode noeud = new TreeNode(ecran.GetAttribute("Titre"));
-                noeud.Name = ecran.GetAttribute("Controle");
-                noeud.Tag = (EnumEtape)Enum.Parse(typeof(EnumEtape), ecran.GetAttribute("Etape"));
-                Nodes.Add(noeud);
+                EndUpdate();
+                _rechargement = false;
             }
         }
 
         /// <summary>
-        /// Active chaque écran selon la visibilité de son étape
+        /// Grise les écrans dont l'étape n'est pas visible (l'écran, ouvert, indique ce qui manque)
         /// </summary>
         public void GererAffichageMenu()
         {
@@ -95,14 +107,6 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             {
                 noeud.ForeColor = srv.RecupererVisibilite((EnumEtape)noeud.Tag) ? SystemColors.WindowText : SystemColors.GrayText;
             }
-        }
-
-        /// <summary>
-        /// Indique si l'écran du noeud est accessible
-        /// </summary>
-        public bool EstActif(TreeNode noeud)
-        {
-            return noeud.ForeColor != SystemColors.GrayText;
         }
 
         /// <summary>
@@ -143,14 +147,12 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             return ecran;
         }
 
-        private void TreeViewMenu_BeforeSelect(object sender, TreeViewCancelEventArgs e)
-        {
-            e.Cancel = !EstActif(e.Node);
-        }
-
         private void TreeViewMenu_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            AfficherEcran(e.Node);
+            if (!_rechargement)
+            {
+                AfficherEcran(e.Node);
+            }
         }
         #endregion
     }

@@ -140,7 +140,6 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(851, 522);
             this.Controls.Add(this.spcLogiciel);
             this.Controls.Add(this.menuStrip1);

@@ -13,7 +13,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
     public class frmReportView : frmBase
     {
         /// <summary>
-        /// Origine du rapport : FichierDefini et ResidentRapport relisent le rapport déjà enregistré (XML à côté du HTML)
+        /// Origine du rapport : FichierDefini et ResidentRapport relisent le rapport déjà enregistré (XML à côté du HTML, nom en minuscules)
         /// </summary>
         public enum Module { FichierDefini, Erreur, ResidentRapport, ResidentSynthese, Aucun, OuiNon }
 
@@ -72,7 +72,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             {
                 if ((_moduleRapport == Module.FichierDefini || _moduleRapport == Module.ResidentRapport) && _nomfichierhtml != null && _dataSetXml != null)
                 {
-                    string fichierXml = Path.ChangeExtension(_nomfichierhtml.FullName.Replace(".errors.html", ".html"), ".xml");
+                    string fichierXml = Path.Combine(_nomfichierhtml.DirectoryName, _nomfichierhtml.Name.ToLower().Replace(".errors.html", ".html").Replace(".html", ".xml"));
                     if (File.Exists(fichierXml))
                     {
                         _dataSetXml.Clear();

@@ -142,10 +142,10 @@ namespace Quatevia.ENCC.RAMSECE
         {
             try
             {
-                if (!_srvEtape.RecupererVisibilite(EnumEtape.Resident))
+                if (!_srvEtape.RecupererVisibilite(EnumEtape.B_IMPORT_RESID))
                 {
                     string messagevalidData = "Les données suivantes sont absentes ou incorrectes :";
-                    if (!_srvEtape.RecupererEtape(EnumEtape.Etablissement).Valide)
+                    if (!_srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB).Valide)
                         messagevalidData += "\r\n  - L'établissement ";
 
                     MessageQuatevia.MessageError("Fonction indisponible", messagevalidData);
@@ -338,7 +338,7 @@ namespace Quatevia.ENCC.RAMSECE
                 Cursor.Current = Cursors.WaitCursor;
                 dsfrm = this._residentSrv.Importer(txtFichierResident.Text);
                 NomFichierHtml = new FileInfo(_repTrav + "\\Residents.errors.html");
-                FileInfo file = new FileInfo(NomFichierHtml.FullName.ToLower().Replace(".errors.html", ".errorsCSV.csv"));
+                FileInfo file = new FileInfo(Path.Combine(NomFichierHtml.DirectoryName, NomFichierHtml.Name.ToLower()).Replace(".errors.html", ".errorsCSV.csv"));
                 _residentSrv.GenererCSVStandard(dsfrm, file.FullName);
 
                 _nbErreurBloquant = 0;
@@ -351,7 +351,7 @@ namespace Quatevia.ENCC.RAMSECE
                         _nbErreurnonBloquant += 1;
                 }
 
-                string XmlNameTmp = new FileInfo(NomFichierHtml.FullName.ToLower().Replace(".errors.html", ".xml")).FullName;
+                string XmlNameTmp = new FileInfo(Path.Combine(NomFichierHtml.DirectoryName, NomFichierHtml.Name.ToLower()).Replace(".errors.html", ".xml")).FullName;
                 dsfrm.WriteXml(XmlNameTmp);
                 XslCompiledTransform xslt = new XslCompiledTransform();
                 xslt.Load(Application.StartupPath + @"\Template\gestErreur.xsl");

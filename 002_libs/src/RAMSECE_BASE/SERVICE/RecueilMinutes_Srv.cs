@@ -361,11 +361,11 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                     new FichierImportSrv().RecupererFichierImportParId((int)EnumFichier.EvenementiSanteSpecifiques).ImportOK && EtapeValide && 
                     new FichierImportSrv().RecupererFichierImportParId(5).ImportOK
                 )
-                    etapeSrv.ValiderEtape(EnumEtape.CONTROLE_AUTRES_FIC_COMPLEMENTAIRES);
+                    etapeSrv.ValiderEtape(EnumEtape.D_FICHIER);
                 else
                 {
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.CONTROLE_AUTRES_FIC_COMPLEMENTAIRES, true, false));
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.CONTROLE_QUALITE, false, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.D_FICHIER, true, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false, false));
                 }
                 TreeViewMenu.GetInstance().GererAffichageMenu();
             }

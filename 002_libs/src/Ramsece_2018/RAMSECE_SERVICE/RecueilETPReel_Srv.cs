@@ -6,10 +6,8 @@ using Quatevia.ENCC.RamseceBase.DOMAINE;
 using System.Runtime.CompilerServices;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using System.Data;
-using System.Windows.Forms;
 using Quatevia.ENCC.RAMSECE.DOMAINE;
 using Quatevia.ENCC.RamseceBase.IHM;
-using Quatevia.ENCC.RamseceBase.COMMON.Reflection;
 
 
 namespace Quatevia.ENCC.RAMSECE.SERVICE
@@ -339,12 +337,12 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                     && EtapeValide && new FichierImportSrv().RecupererFichierImportParId((int)EnumFichierImport.Residence).ImportOK           // Résidents
                     && EtapeValide && new FichierImportSrv().RecupererFichierImportParId((int)EnumFichierImport.RecueilETPExterne).ImportOK)
                 {
-                    _etpSrv.ValiderEtape(EnumEtape.RecueilETPReel);
+                    _etpSrv.ValiderEtape(EnumEtape.D_FICHIER);
                 }
                 else
                 {
-                    _etpSrv.MAJEtape(new Etape(EnumEtape.RecueilETPReel, true, false));
-                    _etpSrv.MAJEtape(new Etape(EnumEtape.RegleDTReel, false, false));
+                    _etpSrv.MAJEtape(new Etape(EnumEtape.D_FICHIER, true, false));
+                    _etpSrv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false, false));
                 }
 
                 TreeViewMenu.GetInstance().GererAffichageMenu();

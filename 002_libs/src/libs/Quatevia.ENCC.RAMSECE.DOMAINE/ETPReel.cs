@@ -4,6 +4,13 @@ namespace Quatevia.ENCC.RAMSECE.DOMAINE
 {
     public class ETPReel
     {
+        // Colonnes (et paramètres SQL) de la table ETP_REEL
+        public const string C_COL_CATEGORIE = "Categorie";
+        public const string C_COL_NB_SALARIE = "NbSalarie";
+        public const string C_COL_NB_EXTERNE = "NbExterne";
+        public const string C_COL_SOUS_TRAIT = "NbSousTrait";
+        public const string C_COL_TOTAL = "NbTotal";
+
         /// <summary>
         /// Id Etp Reel
         /// </summary>

@@ -122,6 +122,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS T_RSD_RESIDENT_RSD (RSD_ID INTEGER PRIMARY KEY AUTOINCREMENT, RSD_ANO TEXT, RSD_IIR.
+        /// </summary>
+        public static string CREATION_TABLE_IMPORT {
+            get {
+                return ResourceManager.GetString("CREATION_TABLE_IMPORT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS ANOMALIES (id INTEGER PRIMARY KEY AUTOINCREMENT, filename CHAR(254) NOT NULL, ligne CHAR(254) NOT NULL, ident CHAR(254) NOT NULL, erreur CHAR(254) NOT NULL).
         /// </summary>
         public static string CREATION_TABLE_MINUTES {
@@ -136,6 +145,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string CREATION_TABLE_PARAM {
             get {
                 return ResourceManager.GetString("CREATION_TABLE_PARAM", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS T_RSD_RESIDENT_RSD (RSD_ID INTEGER PRIMARY KEY AUTOINCREMENT, RSD_ANO TEXT, RSD_IIR.
+        /// </summary>
+        public static string CREATION_TABLE_RESIDENT {
+            get {
+                return ResourceManager.GetString("CREATION_TABLE_RESIDENT", resourceCulture);
             }
         }
         
@@ -277,6 +295,24 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS MINUTES (Id INTEGER PRIMARY KEY AUTOINCREMENT, cg003Iir TEXT, cg003NumAnonyme INTEG.
+        /// </summary>
+        public static string INIT_MINUTES {
+            get {
+                return ResourceManager.GetString("INIT_MINUTES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS VARCOMPL (Id INTEGER PRIMARY KEY AUTOINCREMENT, IIR TEXT, NUM_ANONYME INTEGER, TYPE.
+        /// </summary>
+        public static string INIT_VAR_COMPL {
+            get {
+                return ResourceManager.GetString("INIT_VAR_COMPL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à INSERT INTO CORRESP_SEJOUR (FICHPMSI , SEJPMSI ) VALUES (?,?).
         /// </summary>
         public static string INSERTION_CORRESP_SEJOUR {
@@ -399,6 +435,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string INSERTION_VERRAMSECE {
             get {
                 return ResourceManager.GetString("INSERTION_VERRAMSECE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à INSERT INTO T_RSD_RESIDENT_RSD (RSD_ANO, RSD_IIR, RSD_FP, RSD_NAISSANCE, RSD_SEXE, NUM_RA3) VALUES (@RSD_ANO, .
+        /// </summary>
+        public static string INSERT_RESIDENT {
+            get {
+                return ResourceManager.GetString("INSERT_RESIDENT", resourceCulture);
             }
         }
         
@@ -554,6 +599,15 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         public static string SELECT_PARAM {
             get {
                 return ResourceManager.GetString("SELECT_PARAM", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à SELECT RSD_ID, RSD_ANO, RSD_IIR, RSD_FP, RSD_NAISSANCE, RSD_SEXE, NUM_RA3 FROM T_RSD_RESIDENT_RSD ORDER BY RSD.
+        /// </summary>
+        public static string SELECT_RESIDENT {
+            get {
+                return ResourceManager.GetString("SELECT_RESIDENT", resourceCulture);
             }
         }
         

@@ -21,15 +21,21 @@ namespace Quatevia.ENCC.RamseceBase.DOMAINE
 
         #region Constructeurs / Destructeurs
         public FichierImport(int id, String cheminFichier)
-            : this(id, "", cheminFichier, "", false)
-        {
-        }
-
-        public FichierImport(int id, String titreFichier, String cheminFichier, String typeInformation, bool aImporter)
         {
             _id = id;
-            _titreFichier = titreFichier;
             _cheminFichier = cheminFichier;
+            _titreFichier = "";
+            _typeInformation = "";
+        }
+
+        /// <summary>
+        /// Fichier de la liste initiale : pas encore choisi (chemin vide) ni importé
+        /// </summary>
+        /// <param name="fichierReference">nom du fichier de référence (non conservé)</param>
+        public FichierImport(int id, String titreFichier, String fichierReference, String typeInformation, bool aImporter)
+            : this(id, "")
+        {
+            _titreFichier = titreFichier;
             _typeInformation = typeInformation;
             _aImporter = aImporter;
         }

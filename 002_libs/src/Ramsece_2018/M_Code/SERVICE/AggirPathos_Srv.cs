@@ -381,12 +381,12 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 var etapeSrv = new EtapeSrv();
                 if (EtapeValide)
                 {
-                    etapeSrv.ValiderEtape(EnumEtape.SelectionFichierAggir);
+                    etapeSrv.ValiderEtape(EnumEtape.C_IMPORT_AGGIR);
                 }
                 else
                 {
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.SelectionFichierAggir, true, false));
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.ControlesDesFichiers, false, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.C_IMPORT_AGGIR, true, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false, false));
                 }
             }
             catch (Exception ex)

@@ -76,15 +76,15 @@ namespace Quatevia.ENCC.RAMSECE
                 if (MessageQuatevia.MessageAsk(ol99ukmDA(5642), ol99ukmDA(5670)))
                 {
                     EtapeSrv srv = new EtapeSrv();
-                    new FichierImportSrv().AnnulerFichierImporte(1, EnumEtape.chargerAGGIR);
+                    new FichierImportSrv().AnnulerFichierImporte(1, EnumEtape.C_IMPORT_AGGIR);
                     FichierImportSrv srv2 = new FichierImportSrv();
                     if (!srv2.VerifImportToutOk())
                     {
-                        srv.MAJEtape(new Etape(EnumEtape.IMPORTEES, false));
+                        srv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false));
                     }
                     else
                     {
-                        srv.MAJEtape(new Etape(EnumEtape.IMPORTEES, true));
+                        srv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, true));
                     }
                     TreeViewMenu menu = TreeViewMenu.GetInstance();
                     menu.GererAffichageMenu();
@@ -118,7 +118,7 @@ namespace Quatevia.ENCC.RAMSECE
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 rapPortSurChargement = this._aggirSrv.Importer(this.txtEmplacementSauvegarde.Text);
                 this.NomFichierHtml = new FileInfo(this._repTrav + ol99ukmDA(4730));
-                FileInfo info = new FileInfo(this.NomFichierHtml.FullName.ToLower().Replace(ol99ukmDA(2248), ol99ukmDA(2262)));
+                FileInfo info = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(ol99ukmDA(2248), ol99ukmDA(2262)));
                 this._aggirSrv.GenererCSVStandard(rapPortSurChargement, info.FullName);
                 this._nbErreurBloquant = 0;
                 this._nbErreurnonBloquant = 0;
@@ -133,7 +133,7 @@ namespace Quatevia.ENCC.RAMSECE
                         this._nbErreurnonBloquant++;
                     }
                 }
-                string fileName = new FileInfo(this.NomFichierHtml.FullName.ToLower().Replace(ol99ukmDA(2248), ol99ukmDA(5264))).FullName;
+                string fileName = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(ol99ukmDA(2248), ol99ukmDA(5264))).FullName;
                 rapPortSurChargement.WriteXml(fileName);
                 XslCompiledTransform transform = new XslCompiledTransform();
                 transform.Load(Application.StartupPath + ol99ukmDA(5276));
@@ -413,10 +413,10 @@ namespace Quatevia.ENCC.RAMSECE
                 {
                     this.lblTitre.Text = this.lblTitre.Text + ol99ukmDA(0x79a) + Etat.EtabEnCours.TrimestreAffichage;
                 }
-                if (!this._srvEtape.RecupererVisibilite(EnumEtape.chargerAGGIR))
+                if (!this._srvEtape.RecupererVisibilite(EnumEtape.C_IMPORT_AGGIR))
                 {
                     string message = ol99ukmDA(4928);
-                    if (!this._srvEtape.RecupererEtape(EnumEtape.PROJECT).Valide)
+                    if (!this._srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB).Valide)
                     {
                         message = message + ol99ukmDA(5122);
                     }

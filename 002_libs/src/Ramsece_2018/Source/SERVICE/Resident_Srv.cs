@@ -16,6 +16,22 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
     {
         public const int ID_FIC = 0;
 
+        // Trimestre : préfixe enregistré dans l'établissement ("T" + numéro) et libellés de la liste
+        public const string Trimestre = "T";
+        public const string Trimestre_1 = "Trimestre 1";
+        public const string Trimestre_2 = "Trimestre 2";
+        public const string Trimestre_3 = "Trimestre 3";
+        public const string Trimestre_4 = "Trimestre 4";
+
+        // Colonnes de la liste des résidents : propriétés de Resident affichées
+        public const string IdInterne = "IIR";
+        public const string N_RA1 = "NumRA1_Affichage";
+        public const string N_RA3 = "NumRA3_Affichage";
+        public const string N_FP = "NumFP";
+        public const string DateNaiss = "DateNaissanceAffichage";
+        public const string Age = "Age";
+        public const string Sexe = "Sexe";
+
         public string NomFicSortie { get { return Etat.EtabEnCours.RepExportFicSortie + @"\" + Resident_Srv.ID_FIC + ".TBA"; } }
 
         private string nomFicDetailErreurs = @"\Rapport d'importation du " + Resident_Srv.ID_FIC + ".TRA";
@@ -328,18 +344,18 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 //Validation de l'étape resident si les controles sont OK
                 if (validOK)
                 {
-                    etapeService.ValiderEtape(EnumEtape.Resident);
+                    etapeService.ValiderEtape(EnumEtape.B_IMPORT_RESID);
                 }
                 //Non validation l'étape résident et suppression des fichiers sources si les controles sont KO
                 else
                 {
                     this.EnregistrerListe(new QuateviaList<Resident>());
                    
-                    etapeService.ValiderEtape(EnumEtape.AlimentationSource);
-                    fichierService.AnnulerFichierImporte(ID_FIC, EnumEtape.Resident);
+                    etapeService.ValiderEtape(EnumEtape.A_IDENT_ETAB);
+                    fichierService.AnnulerFichierImporte(ID_FIC, EnumEtape.B_IMPORT_RESID);
                 }
 
-                fichierService.AnnulerFichierImporte(1, EnumEtape.Minutes);
+                fichierService.AnnulerFichierImporte(1, EnumEtape.C_IMPORT_AGGIR);
 
                 new RecueilVariableCompl_Srv().AnnuleFichierImportVarCompl(2);
                 new RecueilMinutes_Srv().AnnuleFichierImportMinutes(3);

@@ -609,18 +609,18 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                     && EtapeValide != false 
                     && new FichierImportSrv().RecupererFichierImportParId((int)EnumFichierImport.FICHIERRECUCOMP).ImportOK)
                 {
-                    _srvEtap.ValiderEtape(EnumEtape.EtapeControlesLocaux);
+                    _srvEtap.ValiderEtape(EnumEtape.D_FICHIER);
                 }
                 else
                 {
-                    _srvEtap.MAJEtape(new Etape(EnumEtape.EtapeControlesLocaux, true, false));
-                    _srvEtap.MAJEtape(new Etape(EnumEtape.EtapeExport, false, false));
+                    _srvEtap.MAJEtape(new Etape(EnumEtape.D_FICHIER, true, false));
+                    _srvEtap.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false, false));
                 }
                 Quatevia.ENCC.RamseceBase.IHM.TreeViewMenu.GetInstance().GererAffichageMenu();
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, Ramsece.Template.AFFICHER_MENU_ETAPE_SUIVANTE);
+                throw new QuateviaException(e, Template.AFFICHER_MENU_ETAPE_SUIVANTE);
             }
         }
 
@@ -639,33 +639,33 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 foreach (VariableCompl ann in lst)
                 {
                     Format _insert = new Format();
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_IIR, 0, 0, DbType.String, ann.IIR));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_NUM_ANONYME, 0, 0, DbType.Int32, ann.NumAnonyme));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_TYPE_HEBERGEMENT, 0, 0, DbType.String, ann.TypeHebergement));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_TYPE_PRISE_CHARGE, 1, 0, DbType.String, ann.TypePriseEnCharge));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_AUTRE_PRISE_EN_CHARGE, 2, 0, DbType.String, ann.AutrePriseEnCharge));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_T2AUXLONG_COURS, 3, 0, DbType.String, ann.T2AuLongCours));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_HOSP_PLUS_DE_48H, 4, 0, DbType.String, ann.HospitPlus48));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_HOSPIT_PREVUE_NC, 5, 0, DbType.String, ann.HospitPrevue));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_RECOURS_SEANCE_KINE, 6, 0, DbType.String, ann.RecoursSeanceKine));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_RECOURS_SEANCE_PSYCHO, 7, 0, DbType.String, ann.RecoursSeancePsycho));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_RECOURS_SEANCE_ERGO, 8, 0, DbType.String, ann.RecoursSeanceErgo));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_ALIMENTATON_SPEC, 9, 0, DbType.String, ann.AlimentationSpec));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_HOSPITALISATION_A_DOMICILE, 10, 0, DbType.String, ann.HADTrim));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_ASSISTANCE_RESP, 11, 0, DbType.String, ann.HADAssistanceResp));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_NUTRITION_PARENTERALE, 12, 0, DbType.String, ann.HADNutritionParentérale));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_TRAIT_INTRA_THECAUX, 13, 0, DbType.String, ann.HADTraitIntra));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_SOINS_PALLIATIFS, 14, 0, DbType.String, ann.HADSoinsPalliatifs));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_CHIMIO, 15, 0, DbType.String, ann.HADChimio));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_NUTRITION_ENTERALE, 16, 0, DbType.String, ann.HADNutritionEntérale));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_PRISE_EN_CHARGE_DOULEUR, 17, 0, DbType.String, ann.HADPriseEnChargeDouleur));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_AUTRES_TRAITEMENTS, 18, 0, DbType.String, ann.HADAutresTraitements));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_PANSEMENT_COMPLEXE, 19, 0, DbType.String, ann.HADPansements));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_REEDUCATION_ORTHO, 20, 0, DbType.String, ann.HADRééducOrtho));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_REEDUCATION_NEURO, 21, 0, DbType.String, ann.HADRééducNeuro));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_SOINS_NURSING, 22, 0, DbType.String, ann.HADSoinsNursing));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_TRANSFUSION, 23, 0, DbType.String, ann.HADTransfusion));
-                    _insert.ChampFormat.Add(new ChampFormat(Ramsece.Request.CHAMP_SURVEILLANCE_APLASIE, 24, 0, DbType.String, ann.HADSurveillanceAplasie));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_IIR, 0, 0, DbType.String, ann.IIR));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_NUM_ANONYME, 0, 0, DbType.Int32, ann.NumAnonyme));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_TYPE_HEBERGEMENT, 0, 0, DbType.String, ann.TypeHebergement));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_TYPE_PRISE_CHARGE, 1, 0, DbType.String, ann.TypePriseEnCharge));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_AUTRE_PRISE_EN_CHARGE, 2, 0, DbType.String, ann.AutrePriseEnCharge));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_T2AUXLONG_COURS, 3, 0, DbType.String, ann.T2AuLongCours));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_HOSP_PLUS_DE_48H, 4, 0, DbType.String, ann.HospitPlus48));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_HOSPIT_PREVUE_NC, 5, 0, DbType.String, ann.HospitPrevue));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_RECOURS_SEANCE_KINE, 6, 0, DbType.String, ann.RecoursSeanceKine));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_RECOURS_SEANCE_PSYCHO, 7, 0, DbType.String, ann.RecoursSeancePsycho));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_RECOURS_SEANCE_ERGO, 8, 0, DbType.String, ann.RecoursSeanceErgo));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_ALIMENTATON_SPEC, 9, 0, DbType.String, ann.AlimentationSpec));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_HOSPITALISATION_A_DOMICILE, 10, 0, DbType.String, ann.HADTrim));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_ASSISTANCE_RESP, 11, 0, DbType.String, ann.HADAssistanceResp));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_NUTRITION_PARENTERALE, 12, 0, DbType.String, ann.HADNutritionParentérale));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_TRAIT_INTRA_THECAUX, 13, 0, DbType.String, ann.HADTraitIntra));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_SOINS_PALLIATIFS, 14, 0, DbType.String, ann.HADSoinsPalliatifs));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_CHIMIO, 15, 0, DbType.String, ann.HADChimio));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_NUTRITION_ENTERALE, 16, 0, DbType.String, ann.HADNutritionEntérale));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_PRISE_EN_CHARGE_DOULEUR, 17, 0, DbType.String, ann.HADPriseEnChargeDouleur));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_AUTRES_TRAITEMENTS, 18, 0, DbType.String, ann.HADAutresTraitements));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_PANSEMENT_COMPLEXE, 19, 0, DbType.String, ann.HADPansements));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_REEDUCATION_ORTHO, 20, 0, DbType.String, ann.HADRééducOrtho));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_REEDUCATION_NEURO, 21, 0, DbType.String, ann.HADRééducNeuro));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_SOINS_NURSING, 22, 0, DbType.String, ann.HADSoinsNursing));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_TRANSFUSION, 23, 0, DbType.String, ann.HADTransfusion));
+                    _insert.ChampFormat.Add(new ChampFormat(Request.CHAMP_SURVEILLANCE_APLASIE, 24, 0, DbType.String, ann.HADSurveillanceAplasie));
                     _aInserer.Add(_insert);
                 }
                 if (!Etat.BaseEtab.Insertion(Requete.INSERTION_VARCOMPL, _aInserer))
@@ -756,13 +756,13 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 {
                     if (!Etat.BaseEtab.ExecuterRequete(string.Format(Requete.DELETE_VARCOMPL)))
                     {
-                        throw new Exception(Ramsece.Persist.SUPPRFICHIERVARCOMPLFAIL);
+                        throw new Exception(Persist.SUPPRFICHIERVARCOMPLFAIL);
                     }
                 }
             }
             catch (Exception ex)
             {
-                throw new QuateviaException(ex, Ramsece.Template.ERROR_SUPPR_VAR_COMPLEMENTAIRE);
+                throw new QuateviaException(ex, Template.ERROR_SUPPR_VAR_COMPLEMENTAIRE);
             }
         }
 
@@ -782,7 +782,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception ex)
             {
-                throw new QuateviaException(ex, Ramsece.Template.RECEUIL_VARCOMPL_OBTENIR_LISTE_VARCOMPL_EX);
+                throw new QuateviaException(ex, Template.RECEUIL_VARCOMPL_OBTENIR_LISTE_VARCOMPL_EX);
             }
         }
 
@@ -804,7 +804,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception ex)
             {
-                throw new QuateviaException(ex, Ramsece.Template.RECEUIL_VARCOMPL_ANNUL_IMPORT_EX);
+                throw new QuateviaException(ex, Template.RECEUIL_VARCOMPL_ANNUL_IMPORT_EX);
             }
         }
     }

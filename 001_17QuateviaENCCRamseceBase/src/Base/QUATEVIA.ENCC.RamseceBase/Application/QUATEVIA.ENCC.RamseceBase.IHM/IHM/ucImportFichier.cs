@@ -429,7 +429,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                     _nomFichierHtml.Directory.Create();
                 }
 
-                FileInfo fiXML = new FileInfo(_nomFichierHtml.FullName.Replace(".html", ".xml"));
+                FileInfo fiXML = new FileInfo(Path.Combine(_nomFichierHtml.DirectoryName, _nomFichierHtml.Name.ToLower()).Replace(".html", ".xml"));
 
                 // Mise a jour du fichier XML
                 _dsControle.WriteXml(fiXML.FullName);

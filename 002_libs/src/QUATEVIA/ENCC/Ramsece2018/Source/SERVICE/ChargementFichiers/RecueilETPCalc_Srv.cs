@@ -325,12 +325,12 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                         && EtapeValide
                         && new FichierImportSrv().RecupererFichierImportParId(4).ImportOK)
                 {
-                    etapeSrv.ValiderEtape(EnumEtape.CHARGEMENT_FICHIERS);
+                    etapeSrv.ValiderEtape(EnumEtape.D_FICHIER);
                 }
                 else
                 {
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.CHARGEMENT_FICHIERS, true, false));
-                    etapeSrv.MAJEtape(new Etape(EnumEtape.CALCUL, false, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.D_FICHIER, true, false));
+                    etapeSrv.MAJEtape(new Etape(EnumEtape.Z_TRANSMISSION, false, false));
                 }
 
                 TreeViewMenu.GetInstance().GererAffichageMenu();

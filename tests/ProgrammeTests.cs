@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using Quatevia.ENCC.RamseceBase.IHM;
+using Quatevia.ENCC.RamseceBase.SERVICE;
+using Xunit;
+
+namespace Quatevia.ENCC.RAMSECE.Tests
+{
+    /// <summary>
+    /// Démarrage du programme : fenêtre principale et son menu, signature de contrôle (ctlversion)
+    /// </summary>
+    public class ProgrammeTests
+    {
+        [Fact]
+        public void FenetrePrincipale_liste_les_cinq_ecrans_seul_l_etablissement_actif_sur_une_base_neuve()
+        {
+            string ancienXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Outils.NouveauDossierTravail());
+            try
+            {
+                string menu = new ResourceManager("Quatevia.ENCC.RAMSECE.Properties.Resources", typeof(frmMain).Assembly).GetString("Menu");
+                using (new BoitesDeMessage())
+                using (frmMain fenetre = new frmMain(menu))
+                {
+                    fenetre.Show();
+                    Application.DoEvents();
+
+                    TreeNode[] noeuds = TreeViewMenu.GetInstance().Nodes.Cast<TreeNode>().ToArray();
+                    Assert.Equal(new[] { "ucEtablissements", "ucResidents", "ucAggirPathos", "ucRecueilVariableCompl", "ucTransmissionEPop" }, noeuds.Select(n => n.Name));
+                    Assert.Equal(new[] { true, false, false, false, false }, noeuds.Select(n => n.ForeColor != SystemColors.GrayText));
+                    Assert.Equal(Etat.RepTravailDefaut, Etat.CheminTravail);
+                    Assert.Equal(System.Security.Principal.WindowsIdentity.GetCurrent().Name, new ParamSrv().ObtenirUtilEnCours());
+
+                    fenetre.Close();
+                    Assert.Equal("", new ParamSrv().ObtenirUtilEnCours());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", ancienXdg);
+            }
+        }
+
+        private static string Ctlversion(string dossier)
+        {
+            using (Process programme = Process.Start(new ProcessStartInfo("mono", "Quatevia.ENCC.RAMSECE.exe ctlversion") { WorkingDirectory = dossier, UseShellExecute = false, RedirectStandardError = true }))
+            {
+                string erreurs = programme.StandardError.ReadToEnd();
+                Assert.True(programme.WaitForExit(120000));
+                Assert.True(programme.ExitCode == 0, erreurs);
+            }
+            return File.ReadAllLines(Path.Combine(dossier, "Dat", "chkversion.txt"))[0];
+        }
+
+        [Fact]
+        public void Ctlversion_signe_les_fichiers_du_programme_et_change_avec_eux()
+        {
+            string dossier = Outils.NouveauDossierTravail();
+            string binaires = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string fichier in Directory.GetFiles(binaires).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config")))
+            {
+                File.Copy(fichier, Path.Combine(dossier, Path.GetFileName(fichier)));
+            }
+            Directory.CreateDirectory(Path.Combine(dossier, "Dat"));
+
+            string signature = Ctlversion(dossier);
+            Assert.Matches("^[0-9A-F]{40}$", signature);
+            Assert.Equal(signature, Ctlversion(dossier));
+
+            File.AppendAllText(Path.Combine(dossier, "log4net.dll"), " ");
+            Assert.Equal(signature, Ctlversion(dossier));
+
+            File.AppendAllText(Path.Combine(dossier, "Quatevia.ENCC.RamseceBase.dll"), " ");
+            Assert.NotEqual(signature, Ctlversion(dossier));
+        }
+    }
+}

@@ -66,5 +66,47 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             config.DocumentElement["EpopServerPort"].InnerText = port.ToString();
             config.Save(EPOPClientConfiguration.FichierConfiguration);
         }
+
+        /// <summary>
+        /// Ligne signée du fichier des résidents (format ANO, 100 caractères)
+        /// </summary>
+        public static string LigneResident(string numAno, string dateNaissance, string sexe, string iir, string numFp)
+        {
+            string texte = LIGNE_ANO_FORMAT + numAno.PadRight(17) + dateNaissance + sexe + iir.PadRight(50) + numFp.PadLeft(4, '0');
+            return "#ENTETE#" + QUATEVIA.API.PP.COMMUN.MAGIC.MagicSign.MagicSign_8(texte) + texte;
+        }
+
+        private const string LIGNE_ANO_FORMAT = Quatevia.ENCC.RAMSECE.SERVICE.LIGNE_ANO.FORMAT_ANO;
+
+        /// <summary>
+        /// Fichier des trois résidents (FP 1, 2 et 3 ; IIR RES001 à RES003), écrit dans le répertoire de travail
+        /// </summary>
+        public static string FichierTroisResidents()
+        {
+            return EcrireFichier("residents.ano",
+                LigneResident("ANO00000000000001", "19400315", "F", "RES001", "1"),
+                LigneResident("ANO00000000000002", "19321120", "M", "RES002", "2"),
+                LigneResident("ANO00000000000003", "19450702", "F", "RES003", "3"));
+        }
+
+        /// <summary>
+        /// Ecrit un fichier d'entrée dans le répertoire de travail
+        /// </summary>
+        public static string EcrireFichier(string nom, params string[] lignes)
+        {
+            string fichier = Path.Combine(Etat.CheminTravail, nom);
+            File.WriteAllLines(fichier, lignes);
+            return fichier;
+        }
+
+        /// <summary>
+        /// Age à ce jour d'une personne née à la date (aaaammjj)
+        /// </summary>
+        public static int Age(string dateNaissance)
+        {
+            DateTime naissance = DateTime.ParseExact(dateNaissance, "yyyyMMdd", null);
+            int age = DateTime.Now.Year - naissance.Year;
+            return naissance > DateTime.Now.AddYears(-age) ? age - 1 : age;
+        }
     }
 }

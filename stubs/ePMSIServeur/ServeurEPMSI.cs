@@ -84,11 +84,11 @@ namespace Quatevia.Stubs
 
             string reponse = "OK";
             string cible = requete[1];
+            Console.WriteLine(requete[0] + " " + cible);
             if (requete[0] == "POST")
             {
                 string nom = Path.GetFileName(Uri.UnescapeDataString(cible.Substring(cible.IndexOf("fichier=") + 8)));
                 File.WriteAllBytes(Path.Combine(_dossierReception, nom), corps);
-                Console.WriteLine("Reçu : " + nom + " (" + corps.Length + " octets)");
             }
             else if (cible.Contains("Basket.asmx"))
             {

@@ -182,7 +182,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                             continue;
                         }
 
-                        if (leLigneAno != null && leLigneAno.FormatAno != "ANO")
+                        if (leLigneAno != null && leLigneAno.FormatAno != LIGNE_ANO.FORMAT_ANO)
                         {
                             //Message d'erreur pour le non respect du format ANO
                             this.AjouterErreurDsControl(datasetRapport, "L'enregistrement n'est pas conforme au format attendu pour un fichier ANO.", "Contactez le service xx", laLigne, true, numLigne);

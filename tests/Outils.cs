@@ -108,5 +108,18 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             int age = DateTime.Now.Year - naissance.Year;
             return naissance > DateTime.Now.AddYears(-age) ? age - 1 : age;
         }
+
+        /// <summary>
+        /// Fichier AGGIR/PATHOS : un élément Resident (NUMFP, SEXE, AGE) par triplet
+        /// </summary>
+        public static string FichierAggirPathos(params string[] numFpSexeAge)
+        {
+            System.Text.StringBuilder xml = new System.Text.StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<AggirPathos>\n  <NomFichierResident>residents.ano</NomFichierResident>\n");
+            for (int i = 0; i < numFpSexeAge.Length; i += 3)
+            {
+                xml.Append("  <Resident>\n    <NUMFP>" + numFpSexeAge[i] + "</NUMFP>\n    <SEXE>" + numFpSexeAge[i + 1] + "</SEXE>\n    <AGE>" + numFpSexeAge[i + 2] + "</AGE>\n    <GIR>2</GIR>\n  </Resident>\n");
+            }
+            return EcrireFichier("aggirpathos.xml", xml.Append("</AggirPathos>").ToString());
+        }
     }
 }

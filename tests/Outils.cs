@@ -121,5 +121,21 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             }
             return EcrireFichier("aggirpathos.xml", xml.Append("</AggirPathos>").ToString());
         }
+
+        /// <summary>
+        /// Première ligne d'un fichier de recueil : clé MD5 (préfixe + date), date, version et champs suivants
+        /// </summary>
+        public static string LigneCle(string prefixe, string date, params string[] suite)
+        {
+            return new FichierImportSrv().CalculerCleMD5(prefixe + date) + ";" + date + ";" + string.Join(";", suite);
+        }
+
+        /// <summary>
+        /// Ligne du fichier des variables complémentaires : hébergement permanent en unité d'hébergement, sans HAD
+        /// </summary>
+        public static string LigneVariablesCompl(string iir)
+        {
+            return iir + ";HP;UH;;;N;;N;N;N;N;N" + new string(';', 14);
+        }
     }
 }

@@ -425,7 +425,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             // ucImportFichier
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.lkbDetailErreur);
             this.Controls.Add(this.imgOblig);
             this.Controls.Add(this.btnClear);

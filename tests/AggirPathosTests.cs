@@ -14,18 +14,10 @@ namespace Quatevia.ENCC.RAMSECE.Tests
     /// </summary>
     public class AggirPathosTests
     {
-        private static Etablissement ResidentsImportes()
-        {
-            Etablissement etab = Outils.NouvelEtablissement("T2");
-            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
-            new Resident_Srv().Importer(Outils.FichierTroisResidents());
-            return etab;
-        }
-
         [Fact]
         public void Importer_un_fichier_coherent_ecrit_les_fichiers_de_sortie_et_valide_l_etape()
         {
-            Etablissement etab = ResidentsImportes();
+            Etablissement etab = Outils.ResidentsImportes("T2");
             string fichier = Outils.FichierAggirPathos(
                 "1", "F", Outils.Age("19400315").ToString(),
                 "2", "M", (Outils.Age("19321120") - 1).ToString(),
@@ -47,7 +39,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Importer_signale_FP_inconnu_sexe_incoherent_et_resident_absent()
         {
-            Etablissement etab = ResidentsImportes();
+            Etablissement etab = Outils.ResidentsImportes("T2");
             string fichier = Outils.FichierAggirPathos(
                 "1", "M", Outils.Age("19400315").ToString(),
                 "7", "F", "80");
@@ -66,7 +58,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Importer_refuse_un_fichier_qui_n_est_pas_du_XML()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("aggirpathos.txt", "NUMFP;SEXE;AGE", "1;F;86");
 
             QuateviaException erreur = Assert.Throws<QuateviaException>(() => new AggirPathos_Srv().Importer(fichier));

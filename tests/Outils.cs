@@ -137,5 +137,16 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         {
             return iir + ";HP;UH;;;N;;N;N;N;N;N" + new string(';', 14);
         }
+
+        /// <summary>
+        /// Etablissement courant du trimestre, étape établissement validée et fichier des trois résidents importé
+        /// </summary>
+        public static Etablissement ResidentsImportes(string trimestre)
+        {
+            Etablissement etab = NouvelEtablissement(trimestre);
+            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
+            new Quatevia.ENCC.RAMSECE.SERVICE.Resident_Srv().Importer(FichierTroisResidents());
+            return etab;
+        }
     }
 }

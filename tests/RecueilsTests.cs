@@ -14,13 +14,6 @@ namespace Quatevia.ENCC.RAMSECE.Tests
     {
         private const string DATE = "20180630";
 
-        private static void ResidentsImportes()
-        {
-            Outils.NouvelEtablissement("T2");
-            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
-            new Resident_Srv().Importer(Outils.FichierTroisResidents());
-        }
-
         private static dsControle ControlerMinutes(params string[] lignes)
         {
             VerRamsece ver = new VerRamsece_Srv().ChargerVerRamsece();
@@ -36,7 +29,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Minutes_un_fichier_correct_est_enregistre_avec_sa_version()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             dsControle ds = ControlerMinutes(Outils.LigneCle("fichier_RecueilMinutes", DATE, "M2", "7"),
                 "RES001;01;01;30;1", "RES002;02;99;45;1", "RES003;99;02;15;1");
 
@@ -54,7 +47,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Minutes_une_cle_fausse_ou_un_nombre_de_minutes_invalide_bloquent()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             dsControle.ERREURRow cle = Bloquantes(ControlerMinutes(Outils.LigneCle("fichier_Recueil", DATE, "M2", "7"), "RES001;01;01;30;1")).Single();
             Assert.Equal(Controle.LIB_CSYNTAXE_PREMIERELIGNEFICHIER_NONVALIDE, cle.NomControle);
             Assert.Empty(new RecueilMinutes_Srv().ObtenirListeMinutes());
@@ -69,7 +62,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void EtpReel_un_fichier_correct_est_enregistre_avec_sa_version()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("etpreel.csv", Outils.LigneCle(Etat._CleMD5_EtpReele, DATE, "R1"),
                 "APM;2;1;0;3", "ENC;1;0;0;1", "PNM;12;2;1;15", "PHA;1;0;0;1");
 
@@ -86,7 +79,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void EtpReel_une_cle_fausse_ou_une_valeur_invalide_bloquent()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string cleFausse = Outils.EcrireFichier("etpreel.csv", Outils.LigneCle("RECUSE", DATE, "R1"), "APM;2;1;0;3");
             Assert.Equal(Controle.LIB_CG037, Bloquantes(new RecueilETPReel_Srv().ControleFichierRecueilETP(cleFausse)).Single().NomControle);
             Assert.Empty(new RecueilETPReel_Srv().ObtenirListeETP());
@@ -102,7 +95,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void EtpCalcule_un_fichier_correct_est_enregistre_avec_sa_version()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("etpcalc.csv", Outils.LigneCle("RECUSE", DATE, "C4"),
                 "IDE;3;0;0;1200;3", "ASA_MP;0;5;0;2000;5");
 
@@ -119,7 +112,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void EtpCalcule_une_cle_fausse_ou_une_valeur_invalide_bloquent()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string cleFausse = Outils.EcrireFichier("etpcalc.csv", Outils.LigneCle("RECUETPR", DATE, "C4"), "IDE;3;0;0;1200;3");
             dsControle.ERREURRow cle = Bloquantes(new RecueilETPCalc_Srv().ControleFichierRecueilETP(cleFausse)).Single();
             Assert.Equal(Message.LIBELLE_CLE_CONTROLE_INVALIDE, cle.NomControle);
@@ -136,7 +129,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Reimporter_les_residents_annule_les_recueils()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             ControlerMinutes(Outils.LigneCle("fichier_RecueilMinutes", DATE, "M2", "7"), "RES001;01;01;30;1", "RES002;02;99;45;1", "RES003;99;02;15;1");
             new RecueilETPReel_Srv().ControleFichierRecueilETP(Outils.EcrireFichier("etpreel.csv", Outils.LigneCle(Etat._CleMD5_EtpReele, DATE, "R1"), "APM;2;1;0;3"));
             new RecueilETPCalc_Srv().ControleFichierRecueilETP(Outils.EcrireFichier("etpcalc.csv", Outils.LigneCle("RECUSE", DATE, "C4"), "IDE;3;0;0;1200;3"));

@@ -19,9 +19,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void L_ecran_refuse_une_transmission_incomplete_et_ses_fichiers_partent_dans_l_archive()
         {
-            Etablissement etab = Outils.NouvelEtablissement("T3");
-            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
-            new Resident_Srv().Importer(Outils.FichierTroisResidents());
+            Etablissement etab = Outils.ResidentsImportes("T3");
             new AggirPathos_Srv().Importer(Outils.FichierAggirPathos(
                 "1", "F", Outils.Age("19400315").ToString(), "2", "M", Outils.Age("19321120").ToString(), "3", "F", Outils.Age("19450702").ToString()));
 

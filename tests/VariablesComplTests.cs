@@ -14,17 +14,10 @@ namespace Quatevia.ENCC.RAMSECE.Tests
     {
         private const string PREFIXE = "RECUVARCOMPL";
 
-        private static void ResidentsImportes()
-        {
-            Outils.NouvelEtablissement("T2");
-            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
-            new Resident_Srv().Importer(Outils.FichierTroisResidents());
-        }
-
         [Fact]
         public void Un_fichier_correct_enregistre_les_variables_et_valide_l_etape()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle(PREFIXE, "20180630", "V3"),
                 Outils.LigneVariablesCompl("RES001"), Outils.LigneVariablesCompl("RES002"), Outils.LigneVariablesCompl("RES003"));
 
@@ -44,7 +37,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Une_cle_fausse_bloque_l_import_CG019()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle("AUTRE", "20180630", "V3"), Outils.LigneVariablesCompl("RES001"));
 
             dsControle ds = new RecueilVariableCompl_Srv().ControleFichierRecueilVarCompl(fichier);
@@ -60,7 +53,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         [Fact]
         public void Un_champ_manquant_ou_un_resident_inconnu_bloque_la_ligne()
         {
-            ResidentsImportes();
+            Outils.ResidentsImportes("T2");
             string ligneIncomplete = Outils.LigneVariablesCompl("RES002");
             string fichier = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle(PREFIXE, "20180630", "V3"),
                 Outils.LigneVariablesCompl("RES001"), ligneIncomplete.Substring(0, ligneIncomplete.Length - 1), Outils.LigneVariablesCompl("RES999"));

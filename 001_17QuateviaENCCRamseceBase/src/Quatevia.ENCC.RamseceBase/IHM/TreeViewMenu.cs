@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
@@ -125,15 +124,9 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         /// </summary>
         public UserControl AfficherEcran(TreeNode noeud)
         {
-            UserControl ecran = null;
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type type = assembly.IsDynamic ? null : assembly.GetExportedTypes().FirstOrDefault(t => t.Name == noeud.Name && typeof(UserControl).IsAssignableFrom(t));
-                if (ecran == null && type != null)
-                {
-                    ecran = (UserControl)Activator.CreateInstance(type);
-                }
-            }
+            Type type = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
+                .FirstOrDefault(t => t.Name == noeud.Name && typeof(UserControl).IsAssignableFrom(t));
+            UserControl ecran = type != null ? (UserControl)Activator.CreateInstance(type) : null;
             if (ecran != null && _containerCible != null)
             {
                 while (_containerCible.Controls.Count > 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -7,7 +8,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
 {
     /// <summary>
     /// Ferme les boîtes de message (et fenêtres modales) que l'écran ouvre pendant un test, en notant leur titre et leur texte ;
-    /// une question reçoit la réponse donnée
+    /// une question reçoit la réponse donnée ; les lignes d'une grille affichée (fenêtre du rapport) sont notées aussi
     /// </summary>
     sealed class BoitesDeMessage : IDisposable
     {
@@ -15,6 +16,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         private readonly DialogResult _reponse;
         public readonly List<string> Titres = new List<string>();
         public readonly List<string> Textes = new List<string>();
+        public readonly List<string> LignesGrilles = new List<string>();
 
         public BoitesDeMessage(DialogResult reponse = DialogResult.Yes)
         {
@@ -33,6 +35,10 @@ namespace Quatevia.ENCC.RAMSECE.Tests
                     FieldInfo texte = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Titres.Add(form.Text);
                     Textes.Add(texte != null ? (string)texte.GetValue(form) : "");
+                    foreach (DataGridView grille in form.Controls.OfType<DataGridView>())
+                    {
+                        LignesGrilles.AddRange(grille.Rows.Cast<DataGridViewRow>().Select(l => string.Join(";", l.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
+                    }
                     form.DialogResult = texte != null ? _reponse : DialogResult.Cancel;
                 }
             }

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Windows.Forms;
+using Quatevia.ENCC.RamseceBase.IHM;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 using Quatevia.ENCC.RAMSECE.DOMAINE;
@@ -48,6 +50,25 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.Equal(1, erreur.NumeroLigne);
             Assert.Empty(new RecueilVariableCompl_Srv().ObtenirListeVarCompl());
             Assert.False(new EtapeSrv().RecupererEtape(EnumEtape.D_FICHIER).Valide);
+        }
+
+        [Fact]
+        public void L_ecran_liste_l_erreur_d_une_cle_fausse_dans_la_fenetre_du_rapport()
+        {
+            Outils.ResidentsImportes("T2");
+            using (BoitesDeMessage boites = new BoitesDeMessage())
+            using (Form fenetre = new Form())
+            {
+                ucRecueilVariableCompl ecran = new ucRecueilVariableCompl();
+                fenetre.Controls.Add(ecran);
+                fenetre.Show();
+                ucImportFichier import = (ucImportFichier)ecran.Controls.Find("fImpRecueilVariableCompl", true).Single();
+                import.CheminTextBox = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle("AUTRE", "20180630", "V3"), Outils.LigneVariablesCompl("RES001"));
+
+                import.GererImportFichier();
+
+                Assert.Contains(boites.LignesGrilles, l => l.Contains(Controle.LIB_CG019));
+            }
         }
 
         [Fact]

@@ -81,7 +81,13 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                 }
                 if (_dataSetXml != null && _nomDataTable != null && _dataSetXml.Tables.Contains(_nomDataTable))
                 {
-                    grRapport.DataSource = _dataSetXml.Tables[_nomDataTable];
+                    DataTable table = _dataSetXml.Tables[_nomDataTable];
+                    // table du rapport vide : les erreurs du contrôle, comme le rapport HTML
+                    if (table.Rows.Count == 0 && _dataSetXml.Tables.Contains("ERREUR"))
+                    {
+                        table = _dataSetXml.Tables["ERREUR"];
+                    }
+                    grRapport.DataSource = table;
                 }
                 btnHtml.Enabled = _nomfichierhtml != null && File.Exists(_nomfichierhtml.FullName);
                 btnCsv.Enabled = _nomfichierCSVPerso != null && File.Exists(_nomfichierCSVPerso.FullName);

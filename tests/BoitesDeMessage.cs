@@ -17,6 +17,10 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         public readonly List<string> Titres = new List<string>();
         public readonly List<string> Textes = new List<string>();
         public readonly List<string> LignesGrilles = new List<string>();
+        /// <summary>
+        /// Saisie faite une fois dans la prochaine fenêtre modale qui n'est pas une boîte de message, qu'elle ferme elle-même
+        /// </summary>
+        public Action<Form> Saisie;
 
         public BoitesDeMessage(DialogResult reponse = DialogResult.Yes)
         {
@@ -33,6 +37,13 @@ namespace Quatevia.ENCC.RAMSECE.Tests
                 if (form.Modal)
                 {
                     FieldInfo texte = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (texte == null && Saisie != null)
+                    {
+                        Action<Form> saisie = Saisie;
+                        Saisie = null;
+                        saisie(form);
+                        continue;
+                    }
                     Titres.Add(form.Text);
                     Textes.Add(texte != null ? (string)texte.GetValue(form) : "");
                     foreach (DataGridView grille in form.Controls.OfType<DataGridView>())

@@ -46,6 +46,47 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             }
         }
 
+        [Fact]
+        public void Parametrage_un_autre_repertoire_de_travail_recharge_l_etablissement_et_le_menu()
+        {
+            string ancienXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Outils.NouveauDossierTravail());
+            try
+            {
+                Outils.ResidentsImportes("T2");
+                string dossierEtab = Etat.CheminTravail;
+                string menu = new ResourceManager("Quatevia.ENCC.RAMSECE.Properties.Resources", typeof(frmMain).Assembly).GetString("Menu");
+                using (BoitesDeMessage boites = new BoitesDeMessage())
+                using (frmMain fenetre = new frmMain(menu))
+                {
+                    fenetre.Show();
+                    Application.DoEvents();
+                    ToolStripMenuItem parametrage = (ToolStripMenuItem)fenetre.Controls.OfType<MenuStrip>().Single().Items["paramétrageToolStripMenuItem"];
+                    Func<string, bool[]> changerDossier = dossier =>
+                    {
+                        boites.Saisie = f =>
+                        {
+                            f.Controls.Find("txtRepTravail", true)[0].Text = dossier;
+                            f.BeginInvoke((Action)((Button)f.Controls.Find("btnEnregistrer", true)[0]).PerformClick);
+                        };
+                        parametrage.PerformClick();
+                        Application.DoEvents();
+                        return TreeViewMenu.GetInstance().Nodes.Cast<TreeNode>().Select(n => n.ForeColor != SystemColors.GrayText).ToArray();
+                    };
+
+                    Assert.Equal(new[] { true, true, true, true, false }, changerDossier(dossierEtab));
+                    Assert.Contains(Outils.FINESS_VALIDE, fenetre.Text);
+
+                    Assert.Equal(new[] { true, false, false, false, false }, changerDossier(Path.Combine(dossierEtab, "vide")));
+                    Assert.False(new EtapeSrv().RecupererVisibilite(RamseceBase.DOMAINE.EnumEtape.B_IMPORT_RESID));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", ancienXdg);
+            }
+        }
+
         private static string Ctlversion(string dossier)
         {
             using (Process programme = Process.Start(new ProcessStartInfo("mono", "Quatevia.ENCC.RAMSECE.exe ctlversion") { WorkingDirectory = dossier, UseShellExecute = false, RedirectStandardError = true }))

@@ -109,10 +109,21 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         }
 
         /// <summary>
-        /// Recrée l'écran affiché
+        /// Reprend l'établissement en cours du répertoire de travail : la fenêtre du menu initialise sa base
+        /// et recharge le menu pour lui (évènements déclarés dans Etat), puis l'écran affiché est recréé
         /// </summary>
         public void RechargerUserControle()
         {
+            Etat.EtabEnCours = new EtablissementSrv().RecupererEtabEnCours();
+            Form fenetre = FindForm();
+            if (fenetre != null && Etat.EventInit != null && Etat.EventInit.Target == fenetre)
+            {
+                Etat.EventInit();
+            }
+            if (fenetre != null && Etat.EventRechargeMenu != null && Etat.EventRechargeMenu.Target == fenetre)
+            {
+                Etat.EventRechargeMenu();
+            }
             if (SelectedNode != null)
             {
                 AfficherEcran(SelectedNode);

@@ -59,6 +59,20 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         }
 
         [Fact]
+        public void EtablissementSrv_un_etablissement_neuf_enregistre_de_nouveau_garde_sa_ligne()
+        {
+            Outils.NouveauDossierTravail();
+            // saisi à l'écran (Id -1), puis son trimestre choisi à l'écran des résidents
+            Etablissement etab = new Etablissement { FINESS_Geo = Outils.FINESS_VALIDE, RaisonSociale = "EHPAD Les Tilleuls" };
+            EtablissementSrv srv = new EtablissementSrv();
+            srv.Enregistrer(etab, true);
+            etab.Trimestre = "T2";
+            srv.Enregistrer(etab);
+
+            Assert.Equal("T2", srv.RecupererLesEtablissement().Single().Trimestre);
+        }
+
+        [Fact]
         public void VerifFiness_controle_la_cle()
         {
             Assert.True(EtablissementSrv.VerifFiness("750000010"));

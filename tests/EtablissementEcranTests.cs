@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.IHM;
@@ -75,6 +76,28 @@ namespace Quatevia.ENCC.RAMSECE.Tests
                 Assert.Equal(Outils.FINESS_VALIDE, Etat.EtabEnCours.FINESS_Geo);
                 Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.A_IDENT_ETAB).Valide);
                 Assert.True(new EtapeSrv().RecupererVisibilite(EnumEtape.B_IMPORT_RESID));
+                Assert.Contains(Outils.FINESS_VALIDE + " - EHPAD Les Tilleuls", fenetre.Text);
+            }
+        }
+
+        [Fact]
+        public void Valider_un_autre_etablissement_l_enregistre_sans_changer_l_etablissement_courant()
+        {
+            Outils.NouvelEtablissement("T2");
+            new EtablissementSrv().Enregistrer(new Etablissement { FINESS_Geo = "690000013", FINESS_Juridique = "690000013", RaisonSociale = "EHPAD Les Lilas",
+                Statut = Etablissement.EnumStatut.PUBLIC_RATTACHE, OptionTarif = 1, PresencePUI = false, PASAEnActivite = false, UHREnActivite = false, UniteAlzheimer = false,
+                UHR_PASA = false, Alzheimer_PASA = false, AutreUnite = false, NbPlaceHP = 60, NbPlaceHT = 0, NbPlaceAJ = 0, NbPlaceAideSoc = 0, Trimestre = "T2" }, false);
+            using (BoitesDeMessage boites = new BoitesDeMessage())
+            using (frmMainBase fenetre = new frmMainBase())
+            {
+                ucEtablissements ecran = OuvrirEcran(fenetre);
+                Saisir<DataGridView>(ecran, "grEtablissements", g => g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(l => ((Etablissement)l.DataBoundItem).FINESS_Geo == "690000013").Cells[0]);
+                Saisir<TextBox>(ecran, "txtRaisonSociale", c => c.Text = "EHPAD Les Lilas du parc");
+                Saisir<Button>(ecran, "btValider", c => c.PerformClick());
+
+                Assert.Contains(new EtablissementSrv().RecupererLesEtablissement(), e => e.RaisonSociale == "EHPAD Les Lilas du parc" && !e.EtabCourant);
+                Assert.Equal(Outils.FINESS_VALIDE, new EtablissementSrv().RecupererEtabEnCours().FINESS_Geo);
+                Assert.Equal(Outils.FINESS_VALIDE, Etat.EtabEnCours.FINESS_Geo);
                 Assert.Contains(Outils.FINESS_VALIDE + " - EHPAD Les Tilleuls", fenetre.Text);
             }
         }

@@ -55,15 +55,19 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         }
 
         /// <summary>
-        /// Pointe le client e-POP (fichier livré à côté du programme) sur le serveur e-POP de 127.0.0.1:port
+        /// Pointe le client e-POP (fichier livré à côté du programme) sur le serveur e-POP de 127.0.0.1:port,
+        /// et, si portProxy n'est pas 0, sur le proxy HTTP de 127.0.0.1:portProxy (connexion directe à e-PMSI ou non)
         /// </summary>
-        public static void ConfigurerClientEPop(int port)
+        public static void ConfigurerClientEPop(int port, int portProxy = 0, bool connexionDirecte = false)
         {
             XmlDocument config = new XmlDocument();
             config.Load(EPOPClientConfiguration.FichierConfiguration);
-            config.DocumentElement["DirectConnect"].InnerText = "false";
+            config.DocumentElement["DirectConnect"].InnerText = connexionDirecte ? "true" : "false";
             config.DocumentElement["EpopServerIP"].InnerText = "127.0.0.1";
             config.DocumentElement["EpopServerPort"].InnerText = port.ToString();
+            config.DocumentElement["UseProxy"].InnerText = portProxy > 0 ? "true" : "false";
+            config.DocumentElement["ProxyHost"].InnerText = "127.0.0.1";
+            config.DocumentElement["ProxyPort"].InnerText = portProxy.ToString();
             config.Save(EPOPClientConfiguration.FichierConfiguration);
         }
 

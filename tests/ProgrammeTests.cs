@@ -87,6 +87,20 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             }
         }
 
+        [Fact]
+        public void Le_journal_des_erreurs_est_ecrit_dans_le_dossier_du_mois()
+        {
+            string message = "Journal " + Guid.NewGuid().ToString("N");
+            Quatevia.ENCC.RamseceBase.COMMON.LogManager.fatal(message);
+
+            string journal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Quatevia", "Logs", "RAMSECE",
+                DateTime.Now.Year.ToString(), DateTime.Now.Month.ToString("00"), "QuateviaLogErreur.log");
+            using (StreamReader lecteur = new StreamReader(new FileStream(journal, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                Assert.Contains(message, lecteur.ReadToEnd());
+            }
+        }
+
         private static string Ctlversion(string dossier)
         {
             using (Process programme = Process.Start(new ProcessStartInfo("mono", "Quatevia.ENCC.RAMSECE.exe ctlversion") { WorkingDirectory = dossier, UseShellExecute = false, RedirectStandardError = true }))

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 using Quatevia.ENCC.RAMSECE.DOMAINE;
@@ -63,6 +64,11 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.Empty(new Resident_Srv().ObtenirListeResident());
             Assert.False(new EtapeSrv().RecupererEtape(EnumEtape.B_IMPORT_RESID).Valide);
             Assert.False(new FichierImportSrv().RecupererFichierImportParId(0).ImportOK);
+
+            // rapport CSV de l'écran : la synthèse des erreurs sous les noms de ses colonnes
+            string csv = Path.Combine(Etat.CheminTravail, "rapport.csv");
+            new Resident_Srv().GenererCSVStandard(ds, csv);
+            Assert.Equal(new[] { "-> SynthèseErreurs", "Code;Libelle;NbErreur;Taux;Bloquant" }, File.ReadLines(csv, Encoding.Default).Take(2));
         }
     }
 }

@@ -77,6 +77,27 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         }
 
         [Fact]
+        public void EnvoyerEPMSI_en_environnement_reel_transmet_a_e_PMSI_en_connexion_directe()
+        {
+            Outils.NouvelEtablissement("T1");
+            string reception = Path.Combine(Etat.CheminTravail, "recu");
+            ServeurEPMSI proxy = new ServeurEPMSI(0, reception, "");
+            proxy.Demarrer();
+            try
+            {
+                // connexion directe à e-PMSI par le proxy de 127.0.0.1 (le stand-in) ; le serveur e-POP (port 1) ne répond pas
+                Outils.ConfigurerClientEPop(1, proxy.Port, true);
+                Assert.True(new TransmissionBaseSrv("").EnvoyerEPMSI(TroisFichiers(Etat.EtabEnCours.RepExportFicSortie), Constant.ENVIRONNEMENT_PROD.ToUpper()));
+                Assert.True(File.Exists(Path.Combine(reception, "750000010_P2018-1-PMSI-ramsece.zip")));
+            }
+            finally
+            {
+                proxy.Arreter();
+                Outils.ConfigurerClientEPop(1);
+            }
+        }
+
+        [Fact]
         public void CalculVersion_change_quand_un_fichier_change()
         {
             string dossier = Outils.NouveauDossierTravail();

@@ -54,6 +54,7 @@ namespace Quatevia.ENCC.RamseceBase.COMMON
                         typefichier = "\\QuateviaLogUtilisateur.log";
                     }
                     fileApp.File=reps+ typefichier;
+                    fileApp.ActivateOptions();
                 }
             }
             catch (Exception)

@@ -660,7 +660,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
                 if (dsctrl.ERREUR_SYNTHESE != null)
                 {
-                    string format = "{0};{1};{2};{3};{4}";
+                    string format = "Code;Libelle;NbErreur;Taux;Bloquant";
                     GenererTabCSV("SynthèseErreurs", format, dsctrl.ERREUR_SYNTHESE.Select(), w);
                 }
                 if (dsctrl.RAPPORTS != null)

@@ -255,8 +255,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                         {
                             //Ouvrir la page de téléchargement... 
                             Process.Start("https://telechargement.example/mes-recueils/encc");
-                            this.Dispose(true);
-                            this.Close();
+                            this.Invoke(new MethodInvoker(this.Close));
                         }
                     }
                 }

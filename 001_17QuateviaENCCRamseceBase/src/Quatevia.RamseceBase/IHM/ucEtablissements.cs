@@ -648,7 +648,10 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                             Etat.BaseEtab.FermetureBase(); 
                         }
 
-                        Etat.EtabEnCours = _IdentEnCours;
+                        if (_IdentEnCours.EtabCourant)
+                        {
+                            Etat.EtabEnCours = _IdentEnCours;
+                        }
 
                         if (selectEtabCourant & modifFines)
                         {
@@ -672,7 +675,10 @@ namespace Quatevia.ENCC.RamseceBase.IHM
                             catch (Exception) { }
                         }
 
-                        Etat.EtabEnCours.RaisonSociale = _IdentEnCours.RaisonSociale;
+                        if (_IdentEnCours.EtabCourant)
+                        {
+                            Etat.EtabEnCours.RaisonSociale = _IdentEnCours.RaisonSociale;
+                        }
                         ((frmMainBase)ParentForm).MAJ_InfoTitre();
 
                         if (selectEtabCourant)

@@ -217,7 +217,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 EPOPClientConfiguration clientConfig = new EPOPClientConfiguration();
                 clientConfig.LoadFromFile();
 
-                if (envEPmsi.ToUpper() == "RéEL")
+                if (envEPmsi.ToUpper() == "RÉEL")
                 {
                     clientConfig.EpmsiURL = "http://epmsi-prod.example/EPMSI/opme";
                 }

@@ -50,7 +50,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS CORRESP_SEJOUR (ID INTEGER PRIMARY KEY AUTOINCREMENT,  FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ INTERNE CHAR(50)).
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS CORRESP_SEJOUR (ID INTEGER PRIMARY KEY AUTOINCREMENT,  FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ_INTERNE CHAR(50)).
         /// </summary>
         public static string CREATION_TABLE_CORRESP_SEJOUR {
             get {
@@ -68,7 +68,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS ERREUR (ID INTEGER PRIMARY KEY AUTOINCREMENT,  FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ INTERNE CHAR(50), ID_ERREUR INTEGER NOT NULL, ERREUR CHAR(254) NOT NULL, TYPE_ERREUR CHAR(254) NOT NULL ) .
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS ERREUR (ID INTEGER PRIMARY KEY AUTOINCREMENT,  FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ_INTERNE CHAR(50), ID_ERREUR INTEGER NOT NULL, ERREUR CHAR(254) NOT NULL, TYPE_ERREUR CHAR(254) NOT NULL ) .
         /// </summary>
         public static string CREATION_TABLE_ERREUR {
             get {
@@ -86,7 +86,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS ETAPE (id INTEGER PRIMARY KEY AUTOINCREMENT , FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ INTERNE CHAR(50), FINESS CHAR(254) NOT NULL, GRP CHAR(254) NOT NULL, UM CHAR(254) NOT NULL, IND_ACT_EXTERNE CHAR(3) NOT NULL, DATE_ENTREE CHAR(12) NOT NULL, DATE_SORTIE CHAR(12) NOT NULL, VISIBLE CHAR(254) NOT NULL, VALIDE CHAR(254) ).
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS ETAPE (id INTEGER PRIMARY KEY AUTOINCREMENT , FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ_INTERNE CHAR(50), FINESS CHAR(254) NOT NULL, GRP CHAR(254) NOT NULL, UM CHAR(254) NOT NULL, IND_ACT_EXTERNE CHAR(3) NOT NULL, DATE_ENTREE CHAR(12) NOT NULL, DATE_SORTIE CHAR(12) NOT NULL, VISIBLE CHAR(254) NOT NULL, VALIDE CHAR(254) ).
         /// </summary>
         public static string CREATION_TABLE_ETAPE {
             get {
@@ -158,7 +158,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS SA (id INTEGER PRIMARY KEY AUTOINCREMENT, FICHPMSI CHAR(255) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ INTERNE CHAR(50), FINESS CHAR(255) NOT NULL,GRP CHAR(255) NOT NULL, NUMACTE NOT NULL, DATEACTE CHAR(20) NOT NULL, dconvca CHAR(254), typenum CHAR(254), CODECCAM CHAR(254) NOT NULL,MODALITE CHAR(254) NOT NULL, dophosp CHAR(254),ECROPTANESTH CHAR(254), ASSCHIR CHAR(254), DATEFIN CHAR(20), NUMSEQ CHAR(254), TYPACTE CHAR(254),TYPASSO CHAR(254),NUMINTERV CHAR(254),INDTFILL CHAR(254),DATEDEBUT CHAR(20), DATEFIN CHAR(20), DELAI CHAR(254), ATEDEBUT CHAR(254),INDACT CHAR(254), HDEBUT CHAR(255), HFIN CHAR(255), CONSCORP CHAR(254), INDINFNEO CHAR(254), TYPACCID CHAR(254), LATERALITE CHAR(10), PHASEPSY CHAR(3), INDACTNOCT CHAR(3), CODETRANS CHAR(5), DEPART CHAR(254), MODEDIFF CHAR(254), LIT CHAR(254), PRIXACTE CHAR(254), RECUPER CHAR(254), ACCWEB CHAR(254), SEJAUTO CHAR(3), ANEST CHAR(254), INCOMATMED CHAR(254), INDANEST CHAR(3), NORDANES CHAR(5), INDANESTDEBHOR CHAR(3), CODENABL CHAR(254), CODEENMED CHAR(254), PRATBIO CHAR(3), INDMANIPRAT CHAR(3), INDCORMORPH CHAR(3), INDTDOC CHAR(3), INDPSYST CHAR(254), PRSALA CHAR(254), PRPOSTIF CHAR(254), PRSTART CHAR(254), INDACEDDAY CHAR(254), COMPL CHAR(1000), VALID TEXT).
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS SA (id INTEGER PRIMARY KEY AUTOINCREMENT, FICHPMSI CHAR(255) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ_INTERNE CHAR(50), FINESS CHAR(255) NOT NULL,GRP CHAR(255) NOT NULL, NUMACTE NOT NULL, DATEACTE CHAR(20) NOT NULL, dconvca CHAR(254), typenum CHAR(254), CODECCAM CHAR(254) NOT NULL,MODALITE CHAR(254) NOT NULL, dophosp CHAR(254),ECROPTANESTH CHAR(254), ASSCHIR CHAR(254), DATEFIN CHAR(20), NUMSEQ CHAR(254), TYPACTE CHAR(254),TYPASSO CHAR(254),NUMINTERV CHAR(254),INDTFILL CHAR(254),DATEDEBUT CHAR(20), DELAI CHAR(254), ATEDEBUT CHAR(254),INDACT CHAR(254), HDEBUT CHAR(255), HFIN CHAR(255), CONSCORP CHAR(254), INDINFNEO CHAR(254), TYPACCID CHAR(254), LATERALITE CHAR(10), PHASEPSY CHAR(3), INDACTNOCT CHAR(3), CODETRANS CHAR(5), DEPART CHAR(254), MODEDIFF CHAR(254), LIT CHAR(254), PRIXACTE CHAR(254), RECUPER CHAR(254), ACCWEB CHAR(254), SEJAUTO CHAR(3), ANEST CHAR(254), INCOMATMED CHAR(254), INDANEST CHAR(3), NORDANES CHAR(5), INDANESTDEBHOR CHAR(3), CODENABL CHAR(254), CODEENMED CHAR(254), PRATBIO CHAR(3), INDMANIPRAT CHAR(3), INDCORMORPH CHAR(3), INDTDOC CHAR(3), INDPSYST CHAR(254), PRSALA CHAR(254), PRPOSTIF CHAR(254), PRSTART CHAR(254), INDACEDDAY CHAR(254), COMPL CHAR(1000), VALID TEXT).
         /// </summary>
         public static string CREATION_TABLE_SA {
             get {
@@ -176,7 +176,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS VARCOMPL (id INTEGER PRIMARY KEY AUTOINCREMENT , FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ INTERNE CHAR(50), NUMFICH CHAR(254) NOT NULL , NUMSEJ CHAR(254) NOT NULL , VARCOMPL CHAR(254) NOT NULL ).
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS VARCOMPL (id INTEGER PRIMARY KEY AUTOINCREMENT , FICHPMSI CHAR(254) NOT NULL, SEJPMSI CHAR(20) NOT NULL, CC4_NUMSEJ_INTERNE CHAR(50), NUMFICH CHAR(254) NOT NULL , NUMSEJ CHAR(254) NOT NULL , VARCOMPL CHAR(254) NOT NULL ).
         /// </summary>
         public static string CREATION_TABLE_VARCOMPL {
             get {
@@ -185,7 +185,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS VERRAMSSE (id INTEGER PRIMARY KEY AUTOINCREMENT, FICHPMSI CHAR(254), VERSRAMSE CHAR(254), FINESS CHAR(254), KEYRAMS CHAR(254), DATERAMS CHAR(254) ).
+        ///   Recherche une chaîne localisée semblable à CREATE TABLE IF NOT EXISTS VERRAMSECE (id INTEGER PRIMARY KEY AUTOINCREMENT, FICHPMSI CHAR(254), VERSRAMSE CHAR(254), FINESS CHAR(254), KEYRAMS CHAR(254), DATERAMS CHAR(254) ).
         /// </summary>
         public static string CREATION_TABLE_VERRAMSECE {
             get {
@@ -213,7 +213,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à DELETE FROM CORRESP_SEJOUR.
+        ///   Recherche une chaîne localisée semblable à DELETE FROM ETP_CALC.
         /// </summary>
         public static string DELETE_ETP_CALC {
             get {
@@ -403,7 +403,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à INSERT INTO SA (FICHPMSI, SEJPMSI, CC4_NUMSEJ_INTERNE, FINESS, GRP, NUMACTE, DATEACTE, dconvca, typenum, CODECCAM, MODALITE, dophosp,ECROPTANESTH, ASSCHIR, DATEFIN, NUMSEQ, TYPACTE,TYPASSO, NUMINTERV, INDTFILL,DATEDEBUT, DATEFIN, DELAI, ATEDEBUT,INDACT, HDEBUT, HFIN, CONSCORP,INDINFNEO, TYPACCID, LATERALITE, PHASEPSY, INDACTNOCT, CODETRANS, DEPART, MODEDIFF, LIT, PRIXACTE, RECUPER, ACCWEB, SEJAUTO, ANEST, INCOMATMED, INDANEST, NORDANES,  INDANESTDEBHOR, CODENABL, CODEENMED, PRATBIO, INDMANIPRAT, INDCORMORPH, INDTDOC, INDPSYST, PRSALA, PRPOSTIF, PRSTART, INDACEDDAY,COMPL, VALID) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?).
+        ///   Recherche une chaîne localisée semblable à INSERT INTO SA (FICHPMSI, SEJPMSI, CC4_NUMSEJ_INTERNE, FINESS, GRP, NUMACTE, DATEACTE, dconvca, typenum, CODECCAM, MODALITE, dophosp,ECROPTANESTH, ASSCHIR, DATEFIN, NUMSEQ, TYPACTE,TYPASSO, NUMINTERV, INDTFILL,DATEDEBUT, DELAI, ATEDEBUT,INDACT, HDEBUT, HFIN, CONSCORP,INDINFNEO, TYPACCID, LATERALITE, PHASEPSY, INDACTNOCT, CODETRANS, DEPART, MODEDIFF, LIT, PRIXACTE, RECUPER, ACCWEB, SEJAUTO, ANEST, INCOMATMED, INDANEST, NORDANES,  INDANESTDEBHOR, CODENABL, CODEENMED, PRATBIO, INDMANIPRAT, INDCORMORPH, INDTDOC, INDPSYST, PRSALA, PRPOSTIF, PRSTART, INDACEDDAY,COMPL, VALID) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?).
         /// </summary>
         public static string INSERTION_SA {
             get {
@@ -412,7 +412,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à INSERT INTO UM_SAC (ID_SA, RSS , FINESS , GRP , NUM_UM , LANG , T_UM , DATE_ENTREE_UM , DATE_SORTIE_UM , AN_CHG , FULL_ANNEE , INDA_INDICATION , INDA_NGAP , INDT_N_ANONNME , CAISSE , RECUP_NATINF , DGF_R_RECUP , DRMCF , MOTIF_RECUP , MOTIF_REA_SC , MOTIF_REA_BIO, DATE_INSERT, DATE_MAJ) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?).
+        ///   Recherche une chaîne localisée semblable à INSERT INTO UM_SAC (ID_SA, RSS , FINESS , GRP , NUM_UM , LANG , T_UM , DATE_ENTREE_UM , DATE_SORTIE_UM , AN_CHG , FULL_ANNEE , INDA_INDICATION , INDA_NGAP , INDT_N_ANONNME , CAISSE , RECUP_NATINF , DGF_R_RECUP , DRMCF , MOTIF_RECUP , MOTIF_REA_SC , MOTIF_REA_BIO, DATE_INSERT, DATE_MAJ) VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?).
         /// </summary>
         public static string INSERTION_UMSA {
             get {
@@ -430,7 +430,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à INSERT INTO VERRAMSSE (FICHPMSI, VERSRAMSE, FINESS, KEYRAMS, DATERAMS) VALUES(?,?,?,?,?).
+        ///   Recherche une chaîne localisée semblable à INSERT INTO VERRAMSECE (FICHPMSI, VERSRAMSE, FINESS, KEYRAMS, DATERAMS) VALUES(?,?,?,?,?).
         /// </summary>
         public static string INSERTION_VERRAMSECE {
             get {
@@ -575,8 +575,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à SELECT * FROM ANOMALIES WHERE filename=&apos; 
-        /// {0}&apos;.
+        ///   Recherche une chaîne localisée semblable à SELECT * FROM ANOMALIES WHERE filename=&apos;{0}&apos;.
         /// </summary>
         public static string SELECT_MINUTES {
             get {
@@ -585,7 +584,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à SELECT id, RSS FROM UM_SAC WHERE numum={0} AND finess=&apos;{1}&apos; AND rss=&apos;{2}&apos;.
+        ///   Recherche une chaîne localisée semblable à SELECT id, RSS FROM UM_SAC WHERE NUM_UM={0} AND finess=&apos;{1}&apos; AND rss=&apos;{2}&apos;.
         /// </summary>
         public static string SELECT_NUMUM_UMSA {
             get {
@@ -612,7 +611,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à SELECT id, FINESS,GRP, NUM_UM, RSS, LANG, T_UM_ACTV FROM ETP_REEL,UM_SAC WHERE ETP_REEL.ID_SA = UM_SAC.ID.
+        ///   Recherche une chaîne localisée semblable à SELECT UM_SAC.id, FINESS,GRP, UM_SAC.NUM_UM, RSS, UM_SAC.LANG, T_UM_ACTV FROM ETP_REEL,UM_SAC WHERE ETP_REEL.ID_SA = UM_SAC.ID.
         /// </summary>
         public static string SELECT_SA {
             get {
@@ -621,7 +620,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à SELECT id FROM SA where NUMACTE={0} and CODECCAM={1} and DATEACTE={2} and CODETRANS={3} and DOCDEPART={4}.
+        ///   Recherche une chaîne localisée semblable à SELECT id FROM SA where NUMACTE={0} and CODECCAM={1} and DATEACTE={2} and CODETRANS={3} and DEPART={4}.
         /// </summary>
         public static string SELECT_SA_NUMERO {
             get {
@@ -866,7 +865,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à UPDATE UM_SAC SET T_UM = {0} where numum={1} and grp = {2}.
+        ///   Recherche une chaîne localisée semblable à UPDATE UM_SAC SET T_UM = {0} where NUM_UM={1} and grp = {2}.
         /// </summary>
         public static string UPDATE_UM_SAC {
             get {

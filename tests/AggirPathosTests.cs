@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
@@ -53,6 +55,27 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.False(File.Exists(etab.RepExportFicSortie + "AggirPathos.xml"));
             Assert.False(File.Exists(etab.RepExportFicSortie + "AggirPathos_ANO.xml"));
             Assert.False(new EtapeSrv().RecupererEtape(EnumEtape.C_IMPORT_AGGIR).Valide);
+        }
+
+        [Fact]
+        public void Le_lien_du_rapport_de_l_ecran_liste_les_erreurs_de_l_import()
+        {
+            Outils.ResidentsImportes("T2");
+            using (BoitesDeMessage boites = new BoitesDeMessage())
+            using (Form fenetre = new Form())
+            {
+                ucAggirPathos ecran = new ucAggirPathos();
+                fenetre.Controls.Add(ecran);
+                fenetre.Show();
+                Application.DoEvents();
+                ecran.Controls.Find("txtEmplacementSauvegarde", true)[0].Text = Outils.FichierAggirPathos("1", "M", Outils.Age("19400315").ToString());
+                ((Button)ecran.Controls.Find("btnImporter", true)[0]).PerformClick();
+                boites.LignesGrilles.Clear();
+
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ecran.Controls.Find("lkbRapport", true)[0], new object[] { System.EventArgs.Empty });
+
+                Assert.Contains(boites.LignesGrilles, l => l.Contains("PAT53"));
+            }
         }
 
         [Fact]

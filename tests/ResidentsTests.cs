@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text;
+using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 using Quatevia.ENCC.RAMSECE.DOMAINE;
@@ -69,6 +70,21 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             string csv = Path.Combine(Etat.CheminTravail, "rapport.csv");
             new Resident_Srv().GenererCSVStandard(ds, csv);
             Assert.Equal(new[] { "-> SynthèseErreurs", "Code;Libelle;NbErreur;Taux;Bloquant" }, File.ReadLines(csv, Encoding.Default).Take(2));
+        }
+
+        [Fact]
+        public void Importer_une_ligne_sans_numero_FP_echoue_sans_valider_l_etape()
+        {
+            Outils.NouvelEtablissement("T2");
+            new EtapeSrv().ValiderEtape(EnumEtape.A_IDENT_ETAB);
+            string texte = LIGNE_ANO.FORMAT_ANO + "ANO00000000000002" + "19321120" + "M" + "RES002".PadRight(50);
+            string fichier = Outils.EcrireFichier("residents.ano", Outils.LigneResident("ANO00000000000001", "19400315", "F", "RES001", "1"),
+                "#ENTETE#" + QUATEVIA.API.PP.COMMUN.MAGIC.MagicSign.MagicSign_8(texte) + texte);
+
+            Assert.Throws<QuateviaException>(() => new Resident_Srv().Importer(fichier));
+
+            Assert.False(new EtapeSrv().RecupererEtape(EnumEtape.B_IMPORT_RESID).Valide);
+            Assert.False(new FichierImportSrv().RecupererFichierImportParId(0).ImportOK);
         }
     }
 }

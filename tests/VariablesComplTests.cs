@@ -21,7 +21,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         {
             Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle(PREFIXE, "20180630", "V3"),
-                Outils.LigneVariablesCompl("RES001"), Outils.LigneVariablesCompl("RES002"), Outils.LigneVariablesCompl("RES003"));
+                Outils.LigneVariablesCompl("RES001").Replace(";UH;;;", ";UH;;O;"), Outils.LigneVariablesCompl("RES002"), Outils.LigneVariablesCompl("RES003"));
 
             dsControle ds = new RecueilVariableCompl_Srv().ControleFichierRecueilVarCompl(fichier);
 
@@ -32,6 +32,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.All(variables, v => Assert.Equal("HP", v.TypeHebergement));
             Assert.All(variables, v => Assert.Equal("UH", v.TypePriseEnCharge));
             Assert.All(variables, v => Assert.Equal("N", v.HADTrim));
+            Assert.Equal(new[] { "O", "", "" }, variables.Select(v => v.T2AuLongCours));
             Assert.Equal("V3", new VerRamsece_Srv().ChargerVerRamsece().VerFicVarComp);
             Assert.True(new EtapeSrv().RecupererEtape(EnumEtape.D_FICHIER).Valide);
         }

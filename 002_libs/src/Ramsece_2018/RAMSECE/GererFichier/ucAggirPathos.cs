@@ -117,8 +117,10 @@ namespace Quatevia.ENCC.RAMSECE
                 dsControle rapPortSurChargement = null;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 rapPortSurChargement = this._aggirSrv.Importer(this.txtEmplacementSauvegarde.Text);
+                this._dsControle = rapPortSurChargement;
                 this.NomFichierHtml = new FileInfo(this._repTrav + ol99ukmDA(4730));
                 FileInfo info = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(ol99ukmDA(2248), ol99ukmDA(2262)));
+                this.NomFichierExportCSV = info;
                 this._aggirSrv.GenererCSVStandard(rapPortSurChargement, info.FullName);
                 this._nbErreurBloquant = 0;
                 this._nbErreurnonBloquant = 0;

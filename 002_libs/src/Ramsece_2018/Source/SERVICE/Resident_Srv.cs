@@ -45,7 +45,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         {
             try
             {
-                if (Etat.BaseEtab.VerificationTableExist("T_RSD_RESIDENT_RSD") && !Etat.BaseEtab.SelectionScalar("SELECT COUNT(*) FROM NMCLCSP_SUPPORT").ToString().ToUpper().Contains("IDSUPPORT"))
+                if (Etat.BaseEtab.VerificationTableExist("T_RSD_RESIDENT_RSD") && !Etat.BaseEtab.SelectionScalar("SELECT sql FROM sqlite_master WHERE name = 'NMCLCSP_SUPPORT'").ToString().ToUpper().Contains("IDSUPPORT"))
                 {
                     Etat.BaseEtab.DemarrerTransaction();
                     try
@@ -312,6 +312,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception ex)
             {
+                this.fichierBloque = true;
                 throw new QuateviaException(ex, "Erreur lors de l'import du fichier résident.");
             }
             finally

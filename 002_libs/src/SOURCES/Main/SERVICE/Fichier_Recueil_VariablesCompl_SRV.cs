@@ -376,7 +376,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                                         {
                                             AjouterErreurDsControl(ref ds, nomFichier + Controle.LIB_CG066, Controle.LIB_CG066, lignelue, false, numeroLigne);
                                         }
-                                        if (val[IDX_T2AuLongCours] == string.Empty) fp.T2AuLongCours = val[IDX_T2AuLongCours];
+                                        if (val[IDX_T2AuLongCours] == string.Empty || TYPES_OUI_NON.ContainsKey(val[IDX_T2AuLongCours])) fp.T2AuLongCours = val[IDX_T2AuLongCours];
                                         if (val[IDX_T2AuLongCours] != string.Empty && !TYPES_OUI_NON.ContainsKey(val[IDX_T2AuLongCours]))
                                         {
                                             AjouterErreurDsControl(ref ds, nomFichier + Controle.LIB_CG065, Controle.LIB_CG065, lignelue, false, numeroLigne);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using System.Data;
 using Quatevia.ENCC.RamseceBase.COMMON;
-using System.Runtime.CompilerServices;
 
 namespace Quatevia.ENCC.RamseceBase.SERVICE
 {
@@ -19,7 +18,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerErreur(List<Erreur> lsterreur)
         {
             try
@@ -62,7 +60,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<List<object>> RecupererListeErreurSynthese(int idFichier)
         {
             List<List<object>> lstLine = new List<List<object>>();
@@ -92,7 +89,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SupprimerToutesErreur()
         {
             try
@@ -118,7 +114,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SupprimerErreurParIdFichier(int idFic)
         {
             try
@@ -148,7 +143,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<Erreur> TransformationEnListErreur(List<List<object>> list)
         {
             List<Erreur> retour = new List<Erreur>();
@@ -181,7 +175,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreationTableErreur()
         {
             try

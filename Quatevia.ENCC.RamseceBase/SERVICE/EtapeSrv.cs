@@ -4,7 +4,6 @@ using Quatevia.ENCC.RamseceBase.DOMAINE;
 using System.Data;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace Quatevia.ENCC.RamseceBase.SERVICE
 {
@@ -17,7 +16,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ValiderEtape(EnumEtape EtapeAValider)
         {
             IHM.TreeViewMenu tv = IHM.TreeViewMenu.GetInstance();
@@ -102,7 +100,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void DevaliderEtape(EnumEtape EtapeADevalide)
         {
             try
@@ -123,7 +120,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool RecupererVisibilite(EnumEtape typeetape)
         {
             try
@@ -145,7 +141,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool RecupererValidite(EnumEtape typeetape)
         {
             try
@@ -166,7 +161,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MAJTouteEtape(bool Visible)
         {
             try
@@ -184,7 +178,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool EtapeExist(EnumEtape TypeEtape)
         {
             try
@@ -214,7 +207,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Etape RecupererEtape(EnumEtape typeetape)
         {
             Etape retour = null;
@@ -245,7 +237,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void InsererEtape(Etape etape)
         {
             try
@@ -277,7 +268,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MAJEtape(Etape etape)
         {
             try
@@ -308,7 +298,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 01/12/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerEtapes(List<Etape> lstEtape)
         {
             try
@@ -341,7 +330,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreationTableEtape()
         {
             try
@@ -366,7 +354,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <remarks>HISTORIQUE : Version : 2.1.0.0
         /// --> Date : 26/10/2015
         /// --> Création</remarks>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SupprimerEtapes()
         {
             try

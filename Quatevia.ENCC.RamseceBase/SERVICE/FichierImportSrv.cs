@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -13,13 +12,11 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 {
     public class FichierImportSrv : IFichierImportSrv
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<FichierImport> ListeFichierImportInitial()
         {
             return ListeFichierImportEHPAD();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<FichierImport> ListeFichierImportEHPAD()
         {
             try
@@ -40,7 +37,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string CalculerCleMD5(string chaineACrypter)
         {
             string resultat = "";
@@ -64,7 +60,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             return resultat;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<FichierImport> RecupererFichierImporter()
         {
             List<FichierImport> fichiers = new List<FichierImport>();
@@ -83,7 +78,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FichierImport RecupererFichierImportParId(int id)
         {
             FichierImport result = new FichierImport(id, "");
@@ -108,7 +102,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerFichierImporter(int idFichier, string cheminFichier, bool importOk, int nbLignes, int nbErrB, int nbErrNB)
         {
             try
@@ -130,7 +123,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerFichierImporter(FichierImport ficAEnregistrer)
         {
             List<FichierImport> fichiersAEnregistrer = new List<FichierImport>();
@@ -138,7 +130,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             this.EnregistrerFichierImporter(fichiersAEnregistrer);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerFichierImporter(List<FichierImport> listefichieraImporter)
         {
             try
@@ -168,7 +159,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<FichierImport> RecupererListeFichier_AImporter()
         {
             List<FichierImport> result = new List<FichierImport>();
@@ -189,7 +179,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool VerifImportToutOk()
         {
             try
@@ -206,7 +195,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void BloquerFichiersEtapeFichier(EnumEtape EtapeValide)
         {
             try
@@ -236,7 +224,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AnnulerFichierImporte(int idFichier, EnumEtape etapEnCours)
         {
             Format formatAdd = new Format();
@@ -255,7 +242,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<FichierImport> TransformationEnListFichierImport(List<List<object>> list)
         {
             List<FichierImport> listEtape = new List<FichierImport>();
@@ -281,7 +267,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             return listEtape;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreationTableFichierImport()
         {
             try
@@ -300,7 +285,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SupprimerTousFichierImporter()
         {
             try
@@ -319,7 +303,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool VerifFichierImportExist()
         {
             bool result = false;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Xsl;
 
@@ -14,7 +13,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
     public class FichierSortieSrv : IFichierSortieSrv
     {
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void GenererFichierSynthese(string nomfichierxml, string nomfichierhtml)
         {
             try

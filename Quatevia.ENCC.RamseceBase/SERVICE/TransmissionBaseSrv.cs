@@ -9,8 +9,6 @@ using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ePMSI;
 using Quatevia.Outils.ZipLib;
-using System.Runtime.CompilerServices;
-using System.Runtime;
 
 namespace Quatevia.ENCC.RamseceBase.SERVICE
 {
@@ -23,7 +21,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         public FileInfo FichierZip
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _fichierZip;
@@ -32,7 +29,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         private string PrefixeNomFichier
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return Etat.EtabEnCours.FINESS_Geo+"_P"+Etat.ANNEE_EN_COURS.ToString()+"-"+Etat.EtabEnCours.Trimestre.ToString().Replace("T","");
@@ -41,21 +37,18 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         public string NomFichierExportZip
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return PrefixeNomFichier + "-PMSI.zip";
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TransmissionBaseSrv(string signatureAppli)
         {
             _champ = Etat.ChampPMSI.ToString().ToLower();
             _signatureAppli = signatureAppli;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void GenererArchiveEpop(ArrayList listeFichier)
         {
             if (listeFichier.Count <= 0)
@@ -160,7 +153,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// <summary>
         /// Méthode de sauvegarde des fichiers ePMSI nécessaire à la table de transmission des fichiers
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CreerFichierSauvegarde(ArrayList listeFichier, bool pourTransmission)
         {
             try
@@ -200,7 +192,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         }
         
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool EnvoyerEPMSI(ArrayList listeFichier, string envEPmsi)
         {            
             try
@@ -246,7 +237,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ExporterArchiveEpop(ArrayList listeFichier, string repExportUtil)
         {
             bool retour = false;
@@ -284,7 +274,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void SupprFicExport()
         {
             string[] fichierAExporter = Directory.GetFiles(Etat.EtabEnCours.RepExportFicSortie);
@@ -299,7 +288,6 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ViderDossier(string rep)
         {
             if (!Directory.Exists(rep)) { Directory.CreateDirectory(rep); }

@@ -31,7 +31,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
             ChargerEcran();
         }
 
-        #region Ev?nements fen?tre
+        #region Evènements fenêtre
 
         private void ucEtablissements_Load(object sender, EventArgs e)
         {
@@ -61,7 +61,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
 
         #endregion
 
-        #region Ev?nements items de la fen?tre
+        #region Evènements items de la fenêtre
 
         public override void ChargerEcran()
         {
@@ -119,7 +119,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
 
         #endregion
 
-        #region Ev?nements boutons
+        #region Evènements boutons
 
         private void btAjouter_Click(object sender, EventArgs e)
         {
@@ -294,7 +294,7 @@ namespace Quatevia.ENCC.RamseceBase.IHM
 
                 DataGridViewTextBoxColumn tb_col0 = new DataGridViewTextBoxColumn
                 {
-                    DataPropertyName = "FINESS_Geo", //nom de la propri?t? de l'objet li? ? la colonne (Dans la classe Etablissement)
+                    DataPropertyName = "FINESS_Geo", //nom de la propriété de l'objet lié à la colonne (Dans la classe Etablissement)
                     HeaderText = Resources.uc_Etab_Grid_Col_FINESS_Geo, //Titre de la colonne
                     ReadOnly = true,
                     Width = 80,
@@ -909,14 +909,14 @@ namespace Quatevia.ENCC.RamseceBase.IHM
         #region Code genere par le Concepteur Windows Form
 
         /// <summary> 
-        /// Variable n?cessaire au concepteur.
+        /// Variable nécessaire au concepteur.
         /// </summary>
         private IContainer components = null;
 
         /// <summary> 
-        /// Nettoyage des ressources utilis?es.
+        /// Nettoyage des ressources utilisées.
         /// </summary>
-        /// <param name="disposing">true si les ressources g?r?es doivent ?tre supprim?es ; sinon, false.</param>
+        /// <param name="disposing">true si les ressources gérées doivent être supprimées ; sinon, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -36,34 +36,34 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
         public static int NumeroDeLaSemaine(DateTime date)
         {
-            bool fiveFestives = false;
+            bool annee53Semaines = false;
             int numDuJour = date.DayOfYear;
-            int dayOfWeek = (int)new DateTime(date.Year, 1, 1).DayOfWeek;
-            int lastWeekOfYear = (int)new DateTime(date.Year, 12, 31).DayOfWeek;
+            int premierJourAnnee = (int)new DateTime(date.Year, 1, 1).DayOfWeek;
+            int dernierJourAnnee = (int)new DateTime(date.Year, 12, 31).DayOfWeek;
 
-            if (dayOfWeek == (int)DayOfWeek.Sunday)
+            if (premierJourAnnee == (int)DayOfWeek.Sunday)
             {
-                dayOfWeek = 7;
+                premierJourAnnee = 7;
             }
-            if (lastWeekOfYear == (int)DayOfWeek.Sunday)
+            if (dernierJourAnnee == (int)DayOfWeek.Sunday)
             {
-                lastWeekOfYear = 7;
-            }
-
-            int firstWeekNum = 8 - dayOfWeek;
-
-            if (dayOfWeek == (int)DayOfWeek.Thursday || lastWeekOfYear == (int)DayOfWeek.Thursday)
-            {
-                fiveFestives = true;
+                dernierJourAnnee = 7;
             }
 
-            int numSem = (int)Math.Ceiling((numDuJour - firstWeekNum) / 7.0);
-            if (firstWeekNum >= 4)
+            int joursPremiereSemaine = 8 - premierJourAnnee;
+
+            if (premierJourAnnee == (int)DayOfWeek.Thursday || dernierJourAnnee == (int)DayOfWeek.Thursday)
+            {
+                annee53Semaines = true;
+            }
+
+            int numSem = (int)Math.Ceiling((numDuJour - joursPremiereSemaine) / 7.0);
+            if (joursPremiereSemaine >= 4)
             {
                 numSem++;
             }
 
-            if ((numSem > 52) && (!fiveFestives))
+            if ((numSem > 52) && (!annee53Semaines))
             {
                 numSem = 1;
             }

@@ -12,7 +12,7 @@ namespace Quatevia.ENCC.RAMSECE
     using System.IO;
     using System.Windows.Forms;
     using System.Xml.Xsl;
-    using static btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9;
+    using static Quatevia.ENCC.RAMSECE.TableChaines;
     using Message = Quatevia.ENCC.RamseceBase.SERVICE.Message;
 
     public class ucAggirPathos : ucBase
@@ -73,7 +73,7 @@ namespace Quatevia.ENCC.RAMSECE
         {
             try
             {
-                if (MessageQuatevia.MessageAsk(ol99ukmDA(5642), ol99ukmDA(5670)))
+                if (MessageQuatevia.MessageAsk(Chaine(5642), Chaine(5670)))
                 {
                     EtapeSrv srv = new EtapeSrv();
                     new FichierImportSrv().AnnulerFichierImporte(1, EnumEtape.C_IMPORT_AGGIR);
@@ -88,7 +88,7 @@ namespace Quatevia.ENCC.RAMSECE
                     }
                     TreeViewMenu menu = TreeViewMenu.GetInstance();
                     menu.GererAffichageMenu();
-                    this.lkbRapport.Text = ol99ukmDA(5812);
+                    this.lkbRapport.Text = Chaine(5812);
                     this.lkbRapport.LinkColor = Color.Green;
                     this.lkbDetailErreur.Visible = false;
                     this.lkbRapport.Visible = false;
@@ -111,20 +111,20 @@ namespace Quatevia.ENCC.RAMSECE
                     this.btnCheminSauvegarde_Click(this, null);
                     if (string.IsNullOrEmpty(this.txtEmplacementSauvegarde.Text))
                     {
-                        throw new QuateviaInfoException(ol99ukmDA(5196), ol99ukmDA(5238));
+                        throw new QuateviaInfoException(Chaine(5196), Chaine(5238));
                     }
                 }
                 dsControle rapPortSurChargement = null;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 rapPortSurChargement = this._aggirSrv.Importer(this.txtEmplacementSauvegarde.Text);
                 this._dsControle = rapPortSurChargement;
-                this.NomFichierHtml = new FileInfo(this._repTrav + ol99ukmDA(4730));
-                FileInfo info = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(ol99ukmDA(2248), ol99ukmDA(2262)));
+                this.NomFichierHtml = new FileInfo(this._repTrav + Chaine(4730));
+                FileInfo info = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(Chaine(2248), Chaine(2262)));
                 this.NomFichierExportCSV = info;
                 this._aggirSrv.GenererCSVStandard(rapPortSurChargement, info.FullName);
                 this._nbErreurBloquant = 0;
                 this._nbErreurnonBloquant = 0;
-                foreach (dsControle.ERREURRow row in rapPortSurChargement.Tables[ol99ukmDA(4778)].Rows)
+                foreach (dsControle.ERREURRow row in rapPortSurChargement.Tables[Chaine(4778)].Rows)
                 {
                     if (row.Bloquant)
                     {
@@ -135,10 +135,10 @@ namespace Quatevia.ENCC.RAMSECE
                         this._nbErreurnonBloquant++;
                     }
                 }
-                string fileName = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(ol99ukmDA(2248), ol99ukmDA(5264))).FullName;
+                string fileName = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(Chaine(2248), Chaine(5264))).FullName;
                 rapPortSurChargement.WriteXml(fileName);
                 XslCompiledTransform transform = new XslCompiledTransform();
-                transform.Load(Application.StartupPath + ol99ukmDA(5276));
+                transform.Load(Application.StartupPath + Chaine(5276));
                 transform.Transform(fileName, this.NomFichierHtml.FullName);
                 this.lkbRapport.Text = string.Format(Message.LIEN_RAPPORT_ERREUR, rapPortSurChargement.FichierEnControl.NbErreurB, rapPortSurChargement.FichierEnControl.NbErreurNB);
                 this.lkbDetailErreur.Visible = (this._nbErreurBloquant + this._nbErreurnonBloquant) > 0;
@@ -148,7 +148,7 @@ namespace Quatevia.ENCC.RAMSECE
                     this.lkbRapport.LinkColor = Color.Red;
                     this.txtEmplacementSauvegarde.BackColor = Color.White;
                     rapPortSurChargement.FichierEnControl.ImportOK = false;
-                    MessageQuatevia.MessageInfo(ol99ukmDA(5312), ol99ukmDA(5338));
+                    MessageQuatevia.MessageInfo(Chaine(5312), Chaine(5338));
                     try
                     {
                         frmReportView view = new frmReportView();
@@ -156,8 +156,8 @@ namespace Quatevia.ENCC.RAMSECE
                         view.DataSetXml = rapPortSurChargement;
                         view.Nomfichierhtml = this.NomFichierHtml;
                         view.NomfichierCSVPerso = info;
-                        view.NomDataTable = ol99ukmDA(4778);
-                        view.TitreFenetre = ol99ukmDA(5436);
+                        view.NomDataTable = Chaine(4778);
+                        view.TitreFenetre = Chaine(5436);
                         view.ShowDialog();
                     }
                     catch (Exception exception1)
@@ -171,7 +171,7 @@ namespace Quatevia.ENCC.RAMSECE
                     this.lkbRapport.Visible = true;
                     this.txtEmplacementSauvegarde.BackColor = Color.FromArgb(0xc0, 0xff, 0xc0);
                     rapPortSurChargement.FichierEnControl.ImportOK = true;
-                    MessageQuatevia.MessageInfo(ol99ukmDA(5312), ol99ukmDA(5494));
+                    MessageQuatevia.MessageInfo(Chaine(5312), Chaine(5494));
                 }
             }
             catch (Exception exception)
@@ -200,8 +200,8 @@ namespace Quatevia.ENCC.RAMSECE
                 view.DataSetXml = this._dsControle;
                 view.Nomfichierhtml = this._nomFichierHtml;
                 view.NomfichierCSVPerso = this._nomFichierExportCSV;
-                view.NomDataTable = ol99ukmDA(4778);
-                view.TitreFenetre = ol99ukmDA(4794);
+                view.NomDataTable = Chaine(4778);
+                view.TitreFenetre = Chaine(4794);
                 view.ShowDialog();
             }
             catch (Exception exception)
@@ -252,129 +252,129 @@ namespace Quatevia.ENCC.RAMSECE
             this.button5 = new Button();
             base.SuspendLayout();
             this.lblTitre.AutoSize = true;
-            this.lblTitre.Font = new Font(ol99ukmDA(2286), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.lblTitre.Font = new Font(Chaine(2286), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblTitre.ForeColor = SystemColors.HotTrack;
             this.lblTitre.Location = new Point(5, 2);
-            this.lblTitre.Name = ol99ukmDA(2330);
+            this.lblTitre.Name = Chaine(2330);
             this.lblTitre.Size = new Size(400, 20);
             this.lblTitre.TabIndex = 2;
-            this.lblTitre.Text = ol99ukmDA(5858);
+            this.lblTitre.Text = Chaine(5858);
             this.lkbRapport.ActiveLinkColor = Color.Blue;
             this.lkbRapport.AutoSize = true;
-            this.lkbRapport.Font = new Font(ol99ukmDA(2286), 9f);
+            this.lkbRapport.Font = new Font(Chaine(2286), 9f);
             this.lkbRapport.LinkColor = Color.Green;
             this.lkbRapport.Location = new Point(6, 0x63);
-            this.lkbRapport.Name = ol99ukmDA(5958);
+            this.lkbRapport.Name = Chaine(5958);
             this.lkbRapport.Size = new Size(0x39, 15);
             this.lkbRapport.TabIndex = 0x41;
             this.lkbRapport.TabStop = true;
-            this.lkbRapport.Text = ol99ukmDA(5982);
+            this.lkbRapport.Text = Chaine(5982);
             this.lkbRapport.Click += new EventHandler(this.lkbRapport_Click);
             this.btnImporter.Location = new Point(0x292, 0x60);
-            this.btnImporter.Name = ol99ukmDA(6004);
+            this.btnImporter.Name = Chaine(6004);
             this.btnImporter.Size = new Size(0x51, 0x17);
             this.btnImporter.TabIndex = 0x40;
-            this.btnImporter.Text = ol99ukmDA(6030);
+            this.btnImporter.Text = Chaine(6030);
             this.btnImporter.UseVisualStyleBackColor = true;
             this.btnImporter.Click += new EventHandler(this.btnImporter_Click);
             this.txtEmplacementSauvegarde.Location = new Point(9, 0x4a);
-            this.txtEmplacementSauvegarde.Name = ol99ukmDA(6056);
+            this.txtEmplacementSauvegarde.Name = Chaine(6056);
             this.txtEmplacementSauvegarde.Size = new Size(0x284, 20);
             this.txtEmplacementSauvegarde.TabIndex = 0x3e;
             this.lblEmplacementFichierSauvegarde.AutoSize = true;
-            this.lblEmplacementFichierSauvegarde.Font = new Font(ol99ukmDA(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblEmplacementFichierSauvegarde.Font = new Font(Chaine(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lblEmplacementFichierSauvegarde.Location = new Point(6, 0x37);
-            this.lblEmplacementFichierSauvegarde.Name = ol99ukmDA(6108);
+            this.lblEmplacementFichierSauvegarde.Name = Chaine(6108);
             this.lblEmplacementFichierSauvegarde.Size = new Size(0x9f, 15);
             this.lblEmplacementFichierSauvegarde.TabIndex = 0x3d;
-            this.lblEmplacementFichierSauvegarde.Text = ol99ukmDA(6174);
+            this.lblEmplacementFichierSauvegarde.Text = Chaine(6174);
             this.linkLabel1.ActiveLinkColor = Color.Blue;
             this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Font = new Font(ol99ukmDA(2286), 9f);
+            this.linkLabel1.Font = new Font(Chaine(2286), 9f);
             this.linkLabel1.LinkColor = Color.Blue;
             this.linkLabel1.Location = new Point(6, 0xd6);
-            this.linkLabel1.Name = ol99ukmDA(6240);
+            this.linkLabel1.Name = Chaine(6240);
             this.linkLabel1.Size = new Size(0x3f, 15);
             this.linkLabel1.TabIndex = 0x47;
             this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = ol99ukmDA(6264);
+            this.linkLabel1.Text = Chaine(6264);
             this.linkLabel1.Visible = false;
             this.button2.Location = new Point(0x292, 0xd5);
-            this.button2.Name = ol99ukmDA(6290);
+            this.button2.Name = Chaine(6290);
             this.button2.Size = new Size(0x51, 0x17);
             this.button2.TabIndex = 70;
-            this.button2.Text = ol99ukmDA(6308);
+            this.button2.Text = Chaine(6308);
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Visible = false;
             this.textBox1.Location = new Point(9, 0xbf);
-            this.textBox1.Name = ol99ukmDA(6328);
+            this.textBox1.Name = Chaine(6328);
             this.textBox1.Size = new Size(0x284, 20);
             this.textBox1.TabIndex = 0x44;
             this.textBox1.Visible = false;
             this.label1.AutoSize = true;
-            this.label1.Font = new Font(ol99ukmDA(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.label1.Font = new Font(Chaine(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.label1.Location = new Point(6, 0xac);
-            this.label1.Name = ol99ukmDA(4450);
+            this.label1.Name = Chaine(4450);
             this.label1.Size = new Size(0x151, 15);
             this.label1.TabIndex = 0x43;
-            this.label1.Text = ol99ukmDA(6348);
+            this.label1.Text = Chaine(6348);
             this.label1.Visible = false;
-            this.button1.Image = (Image) resources.GetObject(ol99ukmDA(6480));
+            this.button1.Image = (Image) resources.GetObject(Chaine(6480));
             this.button1.Location = new Point(700, 0xaf);
-            this.button1.Name = ol99ukmDA(6510);
+            this.button1.Name = Chaine(6510);
             this.button1.Size = new Size(0x26, 0x24);
             this.button1.TabIndex = 0x48;
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Visible = false;
-            this.button3.Image = (Image) resources.GetObject(ol99ukmDA(6528));
+            this.button3.Image = (Image) resources.GetObject(Chaine(6528));
             this.button3.Location = new Point(0x293, 0xaf);
-            this.button3.Name = ol99ukmDA(6558);
+            this.button3.Name = Chaine(6558);
             this.button3.Size = new Size(0x26, 0x24);
             this.button3.TabIndex = 0x45;
             this.button3.UseVisualStyleBackColor = true;
             this.button3.Visible = false;
-            this.btnClear.Image = (Image) resources.GetObject(ol99ukmDA(6576));
+            this.btnClear.Image = (Image) resources.GetObject(Chaine(6576));
             this.btnClear.Location = new Point(700, 0x3a);
-            this.btnClear.Name = ol99ukmDA(6608);
+            this.btnClear.Name = Chaine(6608);
             this.btnClear.Size = new Size(0x26, 0x24);
             this.btnClear.TabIndex = 0x42;
             this.btnClear.UseVisualStyleBackColor = true;
             this.btnClear.Click += new EventHandler(this.btnClear_Click);
-            this.btnCheminSauvegarde.Image = (Image) resources.GetObject(ol99ukmDA(6628));
+            this.btnCheminSauvegarde.Image = (Image) resources.GetObject(Chaine(6628));
             this.btnCheminSauvegarde.Location = new Point(0x293, 0x3a);
-            this.btnCheminSauvegarde.Name = ol99ukmDA(6682);
+            this.btnCheminSauvegarde.Name = Chaine(6682);
             this.btnCheminSauvegarde.Size = new Size(0x26, 0x24);
             this.btnCheminSauvegarde.TabIndex = 0x3f;
             this.btnCheminSauvegarde.UseVisualStyleBackColor = true;
             this.btnCheminSauvegarde.Click += new EventHandler(this.btnCheminSauvegarde_Click);
             this.lkbDetailErreur.ActiveLinkColor = Color.Blue;
             this.lkbDetailErreur.AutoSize = true;
-            this.lkbDetailErreur.Font = new Font(ol99ukmDA(2286), 9f);
+            this.lkbDetailErreur.Font = new Font(Chaine(2286), 9f);
             this.lkbDetailErreur.LinkColor = Color.Blue;
             this.lkbDetailErreur.Location = new Point(6, 0x81);
-            this.lkbDetailErreur.Name = ol99ukmDA(6724);
+            this.lkbDetailErreur.Name = Chaine(6724);
             this.lkbDetailErreur.Size = new Size(0x68, 15);
             this.lkbDetailErreur.TabIndex = 0x4b;
             this.lkbDetailErreur.TabStop = true;
-            this.lkbDetailErreur.Text = ol99ukmDA(6758);
+            this.lkbDetailErreur.Text = Chaine(6758);
             this.lkbDetailErreur.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lkbDetailErreur_LinkClicked);
             this.label2.AutoSize = true;
-            this.label2.Font = new Font(ol99ukmDA(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.label2.Font = new Font(Chaine(2286), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.label2.Location = new Point(6, 0x37);
-            this.label2.Name = ol99ukmDA(4370);
+            this.label2.Name = Chaine(4370);
             this.label2.Size = new Size(0x9f, 15);
             this.label2.TabIndex = 0x3d;
-            this.label2.Text = ol99ukmDA(6174);
-            this.button4.Image = (Image) resources.GetObject(ol99ukmDA(6798));
+            this.label2.Text = Chaine(6174);
+            this.button4.Image = (Image) resources.GetObject(Chaine(6798));
             this.button4.Location = new Point(0x293, 0x3a);
-            this.button4.Name = ol99ukmDA(6828);
+            this.button4.Name = Chaine(6828);
             this.button4.Size = new Size(0x26, 0x24);
             this.button4.TabIndex = 0x3f;
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Click += new EventHandler(this.btnCheminSauvegarde_Click);
-            this.button5.Image = (Image) resources.GetObject(ol99ukmDA(6846));
+            this.button5.Image = (Image) resources.GetObject(Chaine(6846));
             this.button5.Location = new Point(700, 0x3a);
-            this.button5.Name = ol99ukmDA(6876);
+            this.button5.Name = Chaine(6876);
             this.button5.Size = new Size(0x26, 0x24);
             this.button5.TabIndex = 0x42;
             this.button5.UseVisualStyleBackColor = true;
@@ -398,7 +398,7 @@ namespace Quatevia.ENCC.RAMSECE
             base.Controls.Add(this.txtEmplacementSauvegarde);
             base.Controls.Add(this.lblEmplacementFichierSauvegarde);
             base.Controls.Add(this.lblTitre);
-            base.Name = ol99ukmDA(6894);
+            base.Name = Chaine(6894);
             base.Size = new Size(920, 0x2c1);
             base.Load += new EventHandler(this.ucAggirPathos_Load);
             base.Enter += new EventHandler(this.ucAggirPathos_Enter);
@@ -410,19 +410,19 @@ namespace Quatevia.ENCC.RAMSECE
         {
             try
             {
-                this.lblTitre.Text = ol99ukmDA(4856);
+                this.lblTitre.Text = Chaine(4856);
                 if (Etat.EtabEnCours != null)
                 {
-                    this.lblTitre.Text = this.lblTitre.Text + ol99ukmDA(0x79a) + Etat.EtabEnCours.TrimestreAffichage;
+                    this.lblTitre.Text = this.lblTitre.Text + Chaine(1946) + Etat.EtabEnCours.TrimestreAffichage;
                 }
                 if (!this._srvEtape.RecupererVisibilite(EnumEtape.C_IMPORT_AGGIR))
                 {
-                    string message = ol99ukmDA(4928);
+                    string message = Chaine(4928);
                     if (!this._srvEtape.RecupererEtape(EnumEtape.A_IDENT_ETAB).Valide)
                     {
-                        message = message + ol99ukmDA(5122);
+                        message = message + Chaine(5122);
                     }
-                    MessageQuatevia.MessageError(ol99ukmDA(0x8a0), message);
+                    MessageQuatevia.MessageError(Chaine(2208), message);
                 }
             }
             catch (Exception exception)
@@ -458,7 +458,7 @@ namespace Quatevia.ENCC.RAMSECE
                         this.lkbDetailErreur.Visible = false;
                     }
                     this.lkbRapport.Text = string.Format(Message.LIEN_RAPPORT_ERREUR, fi.NbErreurB, fi.NbErreurNB);
-                    this.NomFichierHtml = new FileInfo(this._repTrav + ol99ukmDA(4730));
+                    this.NomFichierHtml = new FileInfo(this._repTrav + Chaine(4730));
                 }
                 else
                 {
@@ -474,7 +474,7 @@ namespace Quatevia.ENCC.RAMSECE
 
         private void lkbDetailErreur_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string fileToOpen = Etat.EtabEnCours.CheminEtablissement + ConfigurationManager.AppSettings[ol99ukmDA(5830)] + this._aggirSrv.NomFichierDetailErreurs;
+            string fileToOpen = Etat.EtabEnCours.CheminEtablissement + ConfigurationManager.AppSettings[Chaine(5830)] + this._aggirSrv.NomFichierDetailErreurs;
             if (fileToOpen != string.Empty)
             {
                 System.Diagnostics.Process.Start(fileToOpen);
@@ -492,7 +492,7 @@ namespace Quatevia.ENCC.RAMSECE
                 }
                 else
                 {
-                    MessageQuatevia.MessageInfo(ol99ukmDA(5238), ol99ukmDA(5562));
+                    MessageQuatevia.MessageInfo(Chaine(5238), Chaine(5562));
                 }
             }
             finally

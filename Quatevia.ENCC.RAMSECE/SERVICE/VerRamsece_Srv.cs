@@ -34,16 +34,16 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 CreationTableVerRamsece();
 
                 Format format = new Format();
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21690), 0, 0, System.Data.DbType.Int32, ver.NbJourRecueil, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21720), 0, 0, System.Data.DbType.DateTime, ver.DateDebRecueil, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21752), 0, 0, System.Data.DbType.DateTime, ver.DateFinRecueil, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21784), 0, 0, System.Data.DbType.String, ver.VerFicVarComp, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21814), 0, 0, System.Data.DbType.String, ver.VerFicMin, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21836), 0, 0, System.Data.DbType.String, ver.DateFicMin, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21860), 0, 0, System.Data.DbType.String, ver.VerFicEtpReel, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21890), 0, 0, System.Data.DbType.String, ver.DateFicEtpReel, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21922), 0, 0, System.Data.DbType.String, ver.VerFicEtpCal, null));
-                format.ChampFormat.Add(new ChampFormat(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21950), 0, 0, System.Data.DbType.String, ver.DateFicEtpCal, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21690), 0, 0, System.Data.DbType.Int32, ver.NbJourRecueil, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21720), 0, 0, System.Data.DbType.DateTime, ver.DateDebRecueil, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21752), 0, 0, System.Data.DbType.DateTime, ver.DateFinRecueil, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21784), 0, 0, System.Data.DbType.String, ver.VerFicVarComp, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21814), 0, 0, System.Data.DbType.String, ver.VerFicMin, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21836), 0, 0, System.Data.DbType.String, ver.DateFicMin, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21860), 0, 0, System.Data.DbType.String, ver.VerFicEtpReel, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21890), 0, 0, System.Data.DbType.String, ver.DateFicEtpReel, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21922), 0, 0, System.Data.DbType.String, ver.VerFicEtpCal, null));
+                format.ChampFormat.Add(new ChampFormat(TableChaines.Chaine(21950), 0, 0, System.Data.DbType.String, ver.DateFicEtpCal, null));
                 if (!BaseEtab.ExecuterRequete(Requete.INSERTION_VERRAMSECE,
                                                              format))
                 {
@@ -53,7 +53,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21980));
+                throw new QuateviaException(e, TableChaines.Chaine(21980));
             }
         }
 
@@ -87,7 +87,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(14658));
+                throw new QuateviaException(e, TableChaines.Chaine(14658));
             }
             return listObjet;
         }
@@ -102,12 +102,12 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             {
                 if (!BaseEtab.DropTable(string.Format(Requete.DROP_TABLE, Requete.TABLE_VERRAMSECE)))
                 {
-                    throw new Exception(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(14712) + Requete.TABLE_VERRAMSECE);
+                    throw new Exception(TableChaines.Chaine(14712) + Requete.TABLE_VERRAMSECE);
                 }
             }
             if (!BaseEtab.CreationNouvelleTable(Requete.CREATION_TABLE_VERRAMSECE))
             {
-                throw new Exception(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(14770) + Requete.TABLE_VERRAMSECE);
+                throw new Exception(TableChaines.Chaine(14770) + Requete.TABLE_VERRAMSECE);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(22026));
+                throw new QuateviaException(e, TableChaines.Chaine(22026));
             }
             return _listVer;
         }
@@ -165,7 +165,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(22074));
+                throw new QuateviaException(e, TableChaines.Chaine(22074));
             }
             return ver;
         }
@@ -182,13 +182,13 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 {
                     if (!BaseEtab.ExecuterRequete(string.Format(Requete.DELETE_VERRAMSECE)))
                     {
-                        throw new Exception(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(22112));
+                        throw new Exception(TableChaines.Chaine(22112));
                     }
                 }
             }
             catch (Exception e)
             {
-                throw new QuateviaException(e, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(22196));
+                throw new QuateviaException(e, TableChaines.Chaine(22196));
             }
         }
     }

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace btFy13pd5uf4WC4h18
+namespace Quatevia.ENCC.RAMSECE
 {
     /// <summary>
     /// Table des chaînes du programme, lues par leur identifiant (écran AGGIR/PATHOS, service VerRamsece)
     /// </summary>
-    public static class kgbOBx7BanbFa22Hp9
+    public static class TableChaines
     {
         private static readonly Dictionary<int, string> _chaines = new Dictionary<int, string>
         {
@@ -91,7 +91,7 @@ namespace btFy13pd5uf4WC4h18
         /// <summary>
         /// Retourne la chaîne de l'identifiant
         /// </summary>
-        public static string ol99ukmDA(int id)
+        public static string Chaine(int id)
         {
             return _chaines[id];
         }

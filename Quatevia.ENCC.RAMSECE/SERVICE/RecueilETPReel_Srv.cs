@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
-using System.Runtime.CompilerServices;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using System.Data;
 using Quatevia.ENCC.RAMSECE.DOMAINE;
@@ -29,7 +28,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         #region "Propriétés"
         public string FichierRepIn
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return Etat.EtabEnCours.RepFichierIn + PRM.FICHIER_IN_06_ETP_REEL;
@@ -38,7 +36,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
 
         public string NomFicSortie
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return Etat.EtabEnCours.RepExportFicSortie + PRM.EXPORT_ETP_REEL;
@@ -47,7 +44,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
 
         public string NomFichierDetailErreurs
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return PRM.DETAIL_ERR_CONT_07_ETP_REEL;
@@ -60,7 +56,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// Contrôle du fichier ETP Réel </summary> 
         /// <param name="nomfichier"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public dsControle ControleFichierRecueilETP(string nomfichier)
         {
             // Vérifier si le ficher des erreurs n'est pas ouvert
@@ -326,7 +321,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// Valider l'etape en fonction du resultat
         /// </summary>
         /// <param name="EtapeValide"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GererEtapeApresControles(bool EtapeValide)
         {
             try
@@ -356,7 +350,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// Enregistrement liste
         /// </summary>
         /// <param name="lst"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void EnregistrerListe(List<ETPReel> lst)
         {
             try
@@ -397,7 +390,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// Affichage pour l'export
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ETPReel> RecupererFichierRecueilETP()
         {
             try
@@ -424,7 +416,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// </summary>
         /// <param name="list"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private List<ETPReel> TransformationEnListObjet(List<List<Object>> list)
         {
             List<ETPReel> returnlist = new List<ETPReel>();
@@ -453,7 +444,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// <summary>
         /// Crée une table
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreationTable()
         {
             if (Etat.BaseEtab.VerificationTableExist(Requete.TABLE_ETP_REEL))
@@ -473,7 +463,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// <summary>
         /// suppression de tous les ETP réels
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SupprimerEtpReels()
         {
             try
@@ -497,7 +486,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// Obtenir la liste des ETP réels
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ETPReel> ObtenirListeETP()
         {
            try
@@ -517,7 +505,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 throw new QuateviaException(ex, "RecueilETPReel_Srv.ObtenirListeETP()");
             } 
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void AnnuleFichierImportETP(int idFichier)
         {
             Format _Format = new Format();
@@ -544,7 +531,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
         /// <summary>
         /// Constructeur
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RecueilETPReel_Srv()
             : base()
         {

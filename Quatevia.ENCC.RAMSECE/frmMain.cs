@@ -91,7 +91,6 @@ namespace Quatevia.ENCC.RAMSECE
                 //version entière de l'exe format 0.0.0.0
                 Version versionSrc = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
                 //attention (5.P.2) = 5.2 = 5.2.0.0 = (5.0.2) == 5.0.0.2
-                Assembly _Assembly = System.Reflection.Assembly.GetExecutingAssembly();
                 Version versionEnr;
                 ParamSrv paramSrv = new ParamSrv();
                 string sVerEnr = paramSrv.ObtenirVersionLogiciel();

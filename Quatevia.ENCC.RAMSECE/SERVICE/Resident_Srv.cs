@@ -88,11 +88,11 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
 
                 if (File.Exists(nomfichier))
                 {
-                    QuateviaList<Resident> lum = this.ControlerFichierResident(ref dts, nomfichier);
+                    QuateviaList<Resident> listeResidents = this.ControlerFichierResident(ref dts, nomfichier);
                  
-                    if (lum != null && !this.fichierBloque)
+                    if (listeResidents != null && !this.fichierBloque)
                     {
-                        this.EnregistrerListe(lum);
+                        this.EnregistrerListe(listeResidents);
                     }
                 }
                 else

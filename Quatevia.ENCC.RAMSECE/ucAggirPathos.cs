@@ -114,17 +114,17 @@ namespace Quatevia.ENCC.RAMSECE
                         throw new QuateviaInfoException(Chaine(5196), Chaine(5238));
                     }
                 }
-                dsControle rapPortSurChargement = null;
+                dsControle rapportSurChargement = null;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                rapPortSurChargement = this._aggirSrv.Importer(this.txtEmplacementSauvegarde.Text);
-                this._dsControle = rapPortSurChargement;
+                rapportSurChargement = this._aggirSrv.Importer(this.txtEmplacementSauvegarde.Text);
+                this._dsControle = rapportSurChargement;
                 this.NomFichierHtml = new FileInfo(this._repTrav + Chaine(4730));
                 FileInfo info = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(Chaine(2248), Chaine(2262)));
                 this.NomFichierExportCSV = info;
-                this._aggirSrv.GenererCSVStandard(rapPortSurChargement, info.FullName);
+                this._aggirSrv.GenererCSVStandard(rapportSurChargement, info.FullName);
                 this._nbErreurBloquant = 0;
                 this._nbErreurnonBloquant = 0;
-                foreach (dsControle.ERREURRow row in rapPortSurChargement.Tables[Chaine(4778)].Rows)
+                foreach (dsControle.ERREURRow row in rapportSurChargement.Tables[Chaine(4778)].Rows)
                 {
                     if (row.Bloquant)
                     {
@@ -136,24 +136,24 @@ namespace Quatevia.ENCC.RAMSECE
                     }
                 }
                 string fileName = new FileInfo(Path.Combine(this.NomFichierHtml.DirectoryName, this.NomFichierHtml.Name.ToLower()).Replace(Chaine(2248), Chaine(5264))).FullName;
-                rapPortSurChargement.WriteXml(fileName);
+                rapportSurChargement.WriteXml(fileName);
                 XslCompiledTransform transform = new XslCompiledTransform();
                 transform.Load(Application.StartupPath + Chaine(5276));
                 transform.Transform(fileName, this.NomFichierHtml.FullName);
-                this.lkbRapport.Text = string.Format(Message.LIEN_RAPPORT_ERREUR, rapPortSurChargement.FichierEnControl.NbErreurB, rapPortSurChargement.FichierEnControl.NbErreurNB);
+                this.lkbRapport.Text = string.Format(Message.LIEN_RAPPORT_ERREUR, rapportSurChargement.FichierEnControl.NbErreurB, rapportSurChargement.FichierEnControl.NbErreurNB);
                 this.lkbDetailErreur.Visible = (this._nbErreurBloquant + this._nbErreurnonBloquant) > 0;
                 if (this._nbErreurBloquant > 0)
                 {
                     this.lkbRapport.Visible = true;
                     this.lkbRapport.LinkColor = Color.Red;
                     this.txtEmplacementSauvegarde.BackColor = Color.White;
-                    rapPortSurChargement.FichierEnControl.ImportOK = false;
+                    rapportSurChargement.FichierEnControl.ImportOK = false;
                     MessageQuatevia.MessageInfo(Chaine(5312), Chaine(5338));
                     try
                     {
                         frmReportView view = new frmReportView();
                         view.ModuleRapport = frmReportView.Module.Aucun;
-                        view.DataSetXml = rapPortSurChargement;
+                        view.DataSetXml = rapportSurChargement;
                         view.Nomfichierhtml = this.NomFichierHtml;
                         view.NomfichierCSVPerso = info;
                         view.NomDataTable = Chaine(4778);
@@ -170,7 +170,7 @@ namespace Quatevia.ENCC.RAMSECE
                     this.lkbRapport.LinkColor = Color.Green;
                     this.lkbRapport.Visible = true;
                     this.txtEmplacementSauvegarde.BackColor = Color.FromArgb(192, 255, 192);
-                    rapPortSurChargement.FichierEnControl.ImportOK = true;
+                    rapportSurChargement.FichierEnControl.ImportOK = true;
                     MessageQuatevia.MessageInfo(Chaine(5312), Chaine(5494));
                 }
             }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Quatevia.ENCC.RamseceBase.COMMON;
+using Quatevia.ENCC.RamseceBase.DAL;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
 using Xunit;
@@ -26,6 +28,15 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             ParamSrv relu = new ParamSrv();
             Assert.Equal("2018.1.0.0", relu.ObtenirVersionLogiciel());
             Assert.Equal("martin", relu.ObtenirUtilEnCours());
+        }
+
+        [Fact]
+        public void GestionBase_signale_une_base_qui_ne_s_ouvre_pas()
+        {
+            string dossier = Outils.NouveauDossierTravail();
+            Directory.CreateDirectory(Path.Combine(dossier, "Ramsece.db"));
+
+            Assert.Throws<QuateviaException>(() => new GestionBase(new FileInfo(Path.Combine(dossier, "Ramsece.db"))));
         }
 
         [Fact]
@@ -80,6 +91,7 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.False(EtablissementSrv.VerifFiness("750000011"));
             Assert.False(EtablissementSrv.VerifFiness("75000001"));
             Assert.False(EtablissementSrv.VerifFiness("7500000X0"));
+            Assert.False(EtablissementSrv.VerifFiness("7|0000010"));
         }
 
         [Fact]

@@ -46,9 +46,13 @@ namespace Quatevia.ENCC.RAMSECE.Tests
                 Assert.Equal("2", descriptif.DocumentElement["Periode"].InnerText);
                 Assert.Equal("SIGNATURE", descriptif.DocumentElement["SignatureApplicationGeneratrice"].InnerText);
             }
-            string[] sauvegardes = Directory.GetFiles(Etat.CheminSauvegarde);
-            Assert.Contains(sauvegardes, f => f.EndsWith("-EXPORT.zip.PMSI"));
-            Assert.Contains(sauvegardes, f => f.EndsWith("-EXPORT.zip.file"));
+            // la sauvegarde contient l'archive temporaire des fichiers clients, qui ne reste pas à côté
+            string sauvegarde = Assert.Single(Directory.GetFiles(Etat.CheminSauvegarde));
+            Assert.EndsWith("-EXPORT.zip.PMSI", sauvegarde);
+            using (ZipFile zip = ZipFile.Read(sauvegarde))
+            {
+                Assert.Contains(zip.EntryFileNames, n => n.EndsWith("-EXPORT.zip.file"));
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ namespace Quatevia.ENCC.RamseceBase.COMMON
 
     public class MessageQuatevia
     {
+        private static ToolTip toolTip;
 
         public static void MessageInfo(string titre, string message)
         {
@@ -25,7 +26,7 @@ namespace Quatevia.ENCC.RamseceBase.COMMON
 
         public static void MesssageToolTip(string titre, string message, Control ctrl)
         {
-            ToolTip toolTip = new ToolTip();
+            if (toolTip == null) toolTip = new ToolTip();
             toolTip.Show("Message INFO : " + message, ctrl, 3500);
         }
     }

@@ -65,13 +65,14 @@ namespace Quatevia.ENCC.RamseceBase.DAL
             }
             catch (Exception Ex)
             {
-                new QuateviaException(Ex, "Erreur sur ConnectionBase strcnx :" + _strconnexion);
+                throw new QuateviaException(Ex, "Erreur sur ConnectionBase strcnx :" + _strconnexion);
             }
         }
 
         private void PrepareCommande()
         {
             ConnectionBase();
+            if (_cmd != null) _cmd.Dispose();
             if (_transactionSpecifique != null && _transactionSpecifique.Connection != null)
             {
                 _cmd = _transactionSpecifique.Connection.CreateCommand();
@@ -171,7 +172,7 @@ namespace Quatevia.ENCC.RamseceBase.DAL
             }
             catch (Exception Ex)
             {
-                new QuateviaException(Ex, "Erreur sur creationBase strcnx :" + _strconnexionNew);
+                throw new QuateviaException(Ex, "Erreur sur creationBase strcnx :" + _strconnexionNew);
             }
         }
 
@@ -653,6 +654,10 @@ namespace Quatevia.ENCC.RamseceBase.DAL
             }
             finally
             {
+                if (_datareader != null)
+                {
+                    _datareader.Close();
+                }
                 if (_cmd != null)
                 {
                     _cmd.Dispose();

@@ -372,7 +372,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
         /// </returns>
         public static bool VerifFiness(string Finess)
         {
-            if (!Regex.IsMatch(Finess, "^[0-9][0-9(A|B)][0-9][0-9][0-9][0-9][0-9][0-9][0-9]$"))
+            if (!Regex.IsMatch(Finess, "^[0-9][0-9AB][0-9][0-9][0-9][0-9][0-9][0-9][0-9]$"))
             {
 
                 return false;

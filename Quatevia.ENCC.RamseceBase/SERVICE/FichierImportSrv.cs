@@ -44,7 +44,8 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             try
             {
                 StringBuilder sb = new StringBuilder();
-                byte[] hash = MD5.Create().ComputeHash(Encoding.ASCII.GetBytes(chaineACrypter));
+                byte[] hash;
+                using (MD5 md5 = MD5.Create()) hash = md5.ComputeHash(Encoding.ASCII.GetBytes(chaineACrypter));
                 for (int i = 0; i < hash.Length; i++)
                 {
                     sb.Append(hash[i].ToString("x2"));

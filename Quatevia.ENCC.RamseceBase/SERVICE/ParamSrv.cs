@@ -162,7 +162,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
 
                 if (!Etat.BaseMain.ExecuterRequete(Requete.INSERTION_PARAM, format))
                 {
-                    throw new Exception(string.Format(Message.ERREUR_INSERTION_TABLE, Requete.CREATION_TABLE_PARAM));
+                    throw new Exception(string.Format(Message.ERREUR_INSERTION_TABLE, Requete.INSERTION_PARAM));
                 }
             }
             catch (Exception exc)

@@ -139,6 +139,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
             }
             catch (Exception e)
             {
+                _lstToutesSA = null;
                 throw (new QuateviaException(e, MethodBase.GetCurrentMethod().Name));
             }
 

@@ -175,6 +175,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 // Creation de l'archive définitive à partir de l'archive temporaire et des fichiers Pop
                 ziplib = new QuateviaZipNetLib();
                 ziplib.ZipFileName = Etat.CheminSauvegarde + prefixeFichierSave + ".PMSI";                
+                ziplib.AddFileToZip(Etat.CheminSauvegarde + prefixeFichierSave + ".file");
 
                 foreach (string nomFichier in listeFichier)
                 {
@@ -182,12 +183,13 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 }
 
                 ziplib.Zip();                
+                File.Delete(Etat.CheminSauvegarde + prefixeFichierSave + ".file");
 
                 return true;
             }
             catch (Exception eEx)
             {
-                throw new QuateviaException(eEx, "EnvoyerEPMSI");
+                throw new QuateviaException(eEx, "CreerFichierSauvegarde");
             }
         }
         

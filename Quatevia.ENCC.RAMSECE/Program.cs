@@ -59,8 +59,10 @@ namespace Quatevia.ENCC.RAMSECE
                     //Pour pouvoir utiliser les FCT unmanagées, vous devez intégrer cette exception dans le slution.config
                     //<legacyCorruptedStateExceptionsPolicy enabled="true" />
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogManager.fatal(ex.ToString());
+                    Quatevia.Outils.Forms.frmBase.MontrerErreur(ex);
                 }
             }
         }

@@ -159,6 +159,7 @@ namespace Quatevia.ENCC.RAMSECE
                         view.NomDataTable = Chaine(4778);
                         view.TitreFenetre = Chaine(5436);
                         view.ShowDialog();
+                        view.Dispose();
                     }
                     catch (Exception exception1)
                     {
@@ -203,6 +204,7 @@ namespace Quatevia.ENCC.RAMSECE
                 view.NomDataTable = Chaine(4778);
                 view.TitreFenetre = Chaine(4794);
                 view.ShowDialog();
+                view.Dispose();
             }
             catch (Exception exception)
             {

@@ -230,6 +230,7 @@ namespace Quatevia.ENCC.RAMSECE
                 ov.NomDataTable = _dsControle.ERREUR.TableName;
                 ov.TitreFenetre = @"Rapport de l'importation des données : "; 
                 ov.ShowDialog();
+                ov.Dispose();
             }
             catch (Exception ex)
             {
@@ -270,7 +271,7 @@ namespace Quatevia.ENCC.RAMSECE
                         if (txtFichierResident.Text != string.Empty)
                         {
                             lkbRapport.Visible = true;
-                            lkbDetailErreur.Visible = true;
+                            lkbDetailErreur.Visible = ((fich.NbErreurB + fich.NbErreurNB) > 0);
                             if (fich.NbErreurB > 0)
                             {
                                 lkbRapport.LinkColor = Color.Red;
@@ -281,7 +282,7 @@ namespace Quatevia.ENCC.RAMSECE
                                 lkbRapport.LinkColor = Color.Green;
                                 txtFichierResident.BackColor = Color.FromArgb(192, 255, 192);
                             }
-                            if (fich.ImportOK && fich.NbErreurB == 0 && fich.NbErreurNB == 0)
+                            if (!fich.ImportOK && fich.NbErreurB == 0)
                             {
                                 lkbRapport.Visible = false;
                                 lkbDetailErreur.Visible = false;
@@ -375,6 +376,7 @@ namespace Quatevia.ENCC.RAMSECE
                         ov.NomDataTable = _dsControle.ERREUR.TableName;
                         ov.TitreFenetre = @"Rapport de l'import des données : ";
                         ov.ShowDialog();
+                        ov.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -522,6 +524,7 @@ namespace Quatevia.ENCC.RAMSECE
                 PrintPreviewDialog ppd = new PrintPreviewDialog();
                 ppd.Document = this.pd;
                 ppd.ShowDialog();
+                ppd.Dispose();
             }
             catch (Exception ex)
             {
@@ -549,6 +552,7 @@ namespace Quatevia.ENCC.RAMSECE
                 iTotalWidth = 0;
                 foreach (DataGridViewColumn dgvGridCol in grResidents.Columns)
                 {
+                    if (!dgvGridCol.Visible) continue;
                     iTotalWidth += dgvGridCol.Width;
                 }
                 iRow = 0;
@@ -573,6 +577,7 @@ namespace Quatevia.ENCC.RAMSECE
                 {
                     foreach (DataGridViewColumn GridCol in grResidents.Columns)
                     {
+                        if (!GridCol.Visible) continue;
                         double fDouble = (Convert.ToDouble(GridCol.Width) / Convert.ToDouble(iTotalWidth) * Convert.ToDouble(iTotalWidth));
 
                         iTmpWidth = Convert.ToInt32(Math.Floor(Convert.ToDouble(fDouble * (Convert.ToDouble(e.MarginBounds.Width) / Convert.ToDouble(iTotalWidth)))));
@@ -609,13 +614,15 @@ namespace Quatevia.ENCC.RAMSECE
                             iTopMargin = e.MarginBounds.Top;
                             foreach (DataGridViewColumn GridCol in grResidents.Columns)
                             {
-                                e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(Convert.ToInt32(arrColumnLefts[iCount]), iTopMargin,
+                                if (!GridCol.Visible) continue;
+                                e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(Convert.ToInt32(arrColumnLefts[iCount]), iTopMargin,
                                     Convert.ToInt32(arrColumnWidths[iCount]), iHeaderHeight));
 
                                 e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(arrColumnLefts[iCount]), iTopMargin,
                                     Convert.ToInt32(arrColumnWidths[iCount]), iHeaderHeight));
 
-                                e.Graphics.DrawString(GridCol.HeaderText, GridCol.InheritedStyle.Font, new SolidBrush(GridCol.InheritedStyle.ForeColor),
+                                using (SolidBrush pinceau = new SolidBrush(GridCol.InheritedStyle.ForeColor))
+                                e.Graphics.DrawString(GridCol.HeaderText, GridCol.InheritedStyle.Font, pinceau,
                                     new RectangleF(Convert.ToInt32(arrColumnLefts[iCount]), iTopMargin, Convert.ToInt32(arrColumnWidths[iCount]),
                                     iHeaderHeight), strFormat);
                                 iCount++;
@@ -628,9 +635,11 @@ namespace Quatevia.ENCC.RAMSECE
                         // Draw Columns Contents                
                         foreach (DataGridViewCell Cel in GridRow.Cells)
                         {
+                            if (!Cel.OwningColumn.Visible) continue;
                             if (Cel.Value != null)
                             {
-                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, new SolidBrush(Cel.InheritedStyle.ForeColor),
+                                using (SolidBrush pinceau = new SolidBrush(Cel.InheritedStyle.ForeColor))
+                                e.Graphics.DrawString(Cel.Value.ToString(), Cel.InheritedStyle.Font, pinceau,
                                     new RectangleF(Convert.ToInt32(arrColumnLefts[iCount]), iTopMargin, 
                                     Convert.ToInt32(arrColumnWidths[iCount]), iCellHeight), strFormat);
                             }

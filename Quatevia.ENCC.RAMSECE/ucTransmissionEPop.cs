@@ -224,12 +224,12 @@ namespace Quatevia.ENCC.RAMSECE
                     }
 
                     if (this._transSrv.ExporterArchiveEpop(this._listeFichiersEpop, fbd.SelectedPath))
-                        MessageQuatevia.MessageInfo("Transmission", String.Format("L'export iC3S a été réalisé avec succès.\n\nLe fichier {0} a été créé dans le répertoire {1}." + @"\n
-\nQuelques rappels pour la transmission à votre établissement :\n
--	La structure des établissements doit être renseignée et validée en dernier lieu dans le formulaire d'administration.\n
--	Votre établissement doit intégrer manuellement les données dans iC3S. Cette opération sera prochainement automatisée.\n
--	Pour toute information complémentaire vous pouvez joindre le Débit de Soins de l'QUATEVIA par :\n
-     Tel : 01 00 00 00 00 (du lundi au jeudi de 9h à 12h et de 14h à 16h et le vendredi de 9h à 12h).\n
+                        MessageQuatevia.MessageInfo("Transmission", String.Format("L'export iC3S a été réalisé avec succès.\n\nLe fichier {0} a été créé dans le répertoire {1}.\n" + @"
+Quelques rappels pour la transmission à votre établissement :
+-	La structure des établissements doit être renseignée et validée en dernier lieu dans le formulaire d'administration.
+-	Votre établissement doit intégrer manuellement les données dans iC3S. Cette opération sera prochainement automatisée.
+-	Pour toute information complémentaire vous pouvez joindre le Débit de Soins de l'QUATEVIA par :
+     Tel : 01 00 00 00 00 (du lundi au jeudi de 9h à 12h et de 14h à 16h et le vendredi de 9h à 12h).
      Mail : support@assistance.example.", _transSrv.NomFichierExportZip, " " + fbd.SelectedPath));
 
                     if (Directory.Exists(fbd.SelectedPath))
@@ -716,7 +716,7 @@ namespace Quatevia.ENCC.RAMSECE
                     fichierVerRamsece.Close();
             }
 
-            return Etat.EtabEnCours.RepExportFicSortie + nomfichier;
+            return nomfichier;
         }
 
         #endregion Les méthodes de génération des fichiers de sortie

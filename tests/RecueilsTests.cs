@@ -51,6 +51,10 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             dsControle.ERREURRow cle = Bloquantes(ControlerMinutes(Outils.LigneCle("fichier_Recueil", DATE, "M2", "7"), "RES001;01;01;30;1")).Single();
             Assert.Equal(Controle.LIB_CSYNTAXE_PREMIERELIGNEFICHIER_NONVALIDE, cle.NomControle);
             Assert.Empty(new RecueilMinutes_Srv().ObtenirListeMinutes());
+            Assert.StartsWith("#9476", Bloquantes(ControlerMinutes(Outils.LigneCle("fichier_RecueilMinutes", DATE, "M2", ""), "RES001;01;01;30;1")).Single().NomControle);
+            dsControle.ERREURRow virgule = Bloquantes(ControlerMinutes(Outils.LigneCle("fichier_RecueilMinutes", DATE, "M2", "7"), "RES001;01;01;30,5;1")).Single();
+            Assert.Equal(Controle.LIB_CG004, virgule.NomControle);
+            Assert.EndsWith(" : " + Controle.L2E_NbMinute, virgule.CodeControle);
 
             dsControle.ERREURRow[] erreurs = Bloquantes(ControlerMinutes(Outils.LigneCle("fichier_RecueilMinutes", DATE, "M2", "7"),
                 "RES001;01;01;30;1", "RES002;02;99;trente;1", "RES999;99;02;15;1", "RES003;99;02;15;1"));

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
+using Quatevia.ENCC.RamseceBase.IHM;
 using Quatevia.ENCC.RamseceBase.COMMON;
 using Quatevia.ENCC.RamseceBase.DOMAINE;
 using Quatevia.ENCC.RamseceBase.SERVICE;
@@ -40,6 +42,28 @@ namespace Quatevia.ENCC.RAMSECE.Tests
             Assert.True(fic.ImportOK);
             Assert.Equal(fichier, fic.CheminFichier);
             Assert.Equal(File.ReadAllText(fichier), File.ReadAllText(etab.RepFichierIn + "RESIDENT.ANO"));
+        }
+
+        [Fact]
+        public void Ecran_changer_de_trimestre_montre_le_rapport_de_l_import_du_trimestre()
+        {
+            Outils.ResidentsImportes("T2");
+            using (new BoitesDeMessage())
+            using (frmMainBase fenetre = new frmMainBase())
+            {
+                ucResidents ecran = new ucResidents();
+                fenetre.Controls.Add(ecran);
+                fenetre.Show();
+                Application.DoEvents();
+                ComboBox trimestre = (ComboBox)ecran.Controls.Find("cbTrimestre", true)[0];
+                trimestre.SelectedIndex = 2;
+                trimestre.SelectedIndex = 1;
+
+                // import du T2 réussi sans erreur : le lien du rapport, pas celui du détail des erreurs
+                Assert.Equal("T2", Etat.EtabEnCours.Trimestre);
+                Assert.True(ecran.Controls.Find("lkbRapport", true)[0].Visible);
+                Assert.False(ecran.Controls.Find("lkbDetailErreur", true)[0].Visible);
+            }
         }
 
         [Fact]

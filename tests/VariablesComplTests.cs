@@ -21,16 +21,17 @@ namespace Quatevia.ENCC.RAMSECE.Tests
         {
             Outils.ResidentsImportes("T2");
             string fichier = Outils.EcrireFichier("varcompl.csv", Outils.LigneCle(PREFIXE, "20180630", "V3"),
-                Outils.LigneVariablesCompl("RES001").Replace(";UH;;;", ";UH;;O;"), Outils.LigneVariablesCompl("RES002"), Outils.LigneVariablesCompl("RES003"));
+                Outils.LigneVariablesCompl("RES001").Replace(";UH;;;", ";UH;;O;"), Outils.LigneVariablesCompl("RES002").Replace(";UH;", ";PA;"), Outils.LigneVariablesCompl("RES003"));
 
             dsControle ds = new RecueilVariableCompl_Srv().ControleFichierRecueilVarCompl(fichier);
 
             Assert.Equal(0, ds.FichierEnControl.NbErreurB);
+            Assert.Equal(0, ds.FichierEnControl.NbErreurNB);
             VariableCompl[] variables = new RecueilVariableCompl_Srv().ObtenirListeVarCompl().ToArray();
             Assert.Equal(new[] { "RES001", "RES002", "RES003" }, variables.Select(v => v.IIR));
             Assert.Equal(new Resident_Srv().ObtenirListeResident().Select(r => r.Id), variables.Select(v => v.NumAnonyme));
             Assert.All(variables, v => Assert.Equal("HP", v.TypeHebergement));
-            Assert.All(variables, v => Assert.Equal("UH", v.TypePriseEnCharge));
+            Assert.Equal(new[] { "UH", "PA", "UH" }, variables.Select(v => v.TypePriseEnCharge));
             Assert.All(variables, v => Assert.Equal("N", v.HADTrim));
             Assert.Equal(new[] { "O", "", "" }, variables.Select(v => v.T2AuLongCours));
             Assert.Equal("V3", new VerRamsece_Srv().ChargerVerRamsece().VerFicVarComp);

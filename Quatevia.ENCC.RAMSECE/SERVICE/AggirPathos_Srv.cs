@@ -163,7 +163,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                             this.AjouterErreurDsControl(datasetRapport, "GEN", "INFO", lue4, false, xread.LineNumber);
                         }
                         fileOut.WriteStartElement(xread.Name);
-                        fileOut.WriteString(valeurEncodee);
+                        fileOut.WriteString(lue4);
                     }
 
                     if (nameBalise == "NUMFP")

@@ -291,6 +291,11 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             finally
             {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+
                 if (!erreurFichier)
                 {
                     File.Copy(nomfichier, FichierRepIn);
@@ -298,11 +303,6 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
 
                 // Stocker le fichier d'erreur associé
                 EnregistrerDsControl(dsTotal, erreurFichier, ligneNum, NomFichierDetailErreurs);
-
-                if (sr != null)
-                {
-                    sr.Close();
-                }
 
                 // Gérer les étape en fonction du résultat de ce contrôle
                 GererEtapeApresControles(!erreurFichier);

@@ -297,17 +297,16 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             finally
             {
+                if (srFichierEntree != null)
+                {
+                    srFichierEntree.Close();
+                }
                 if (!importEncours)
                 {
                     File.Copy(nomfichier, FichierRepIn);
                 }
                 //Ecrire fichier erreur 
                 EnregistrerDsControl(_dsControle, importEncours, numeroLigne, NomFichierDetailErreurs);
-
-                if (srFichierEntree != null)
-                {
-                    srFichierEntree.Close();
-                }
 
                 GererEtapeApresControles(!importEncours);
 

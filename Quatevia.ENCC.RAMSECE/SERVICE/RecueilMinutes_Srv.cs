@@ -118,7 +118,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                                 break;
                             }
                             int rep = 0;
-                            if (!int.TryParse(lnEnregistre[3].Substring(0,1), out rep) || rep != ver.NbJourRecueil)
+                            if (lnEnregistre[3] == string.Empty || !int.TryParse(lnEnregistre[3].Substring(0,1), out rep) || rep != ver.NbJourRecueil)
                             {
                                 //#9476
                                 AjouterErreurDsControl(ref dscontrole, champErreur,
@@ -221,7 +221,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                                 decimal myDecimal = 0;
                                 if (lnEnregistre[P_NB_MIN].Contains(","))
                                 {
-                                    AjouterErreurDsControl(ref dscontrole, Controle.L1_2_Nbrecolonne,
+                                    AjouterErreurDsControl(ref dscontrole, champErreur + " : " + Controle.L2E_NbMinute,
                                         Controle.LIB_CG004, source, true, numLigne);
                                     ligneBloquee = true;
                                 }
@@ -334,15 +334,15 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
             }
             finally
             {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
                 if(!fichierBloque)
                 {
                     File.Copy(nomfichier, FichierRepIn);
                 }
                 EnregistrerDsControl(dscontrole, fichierBloque, numLigne, NomFichierDetailErreurs);
-                if (sr != null)
-                {
-                    sr.Close();
-                }
                 GererEtapeApresControles(!fichierBloque);
             }
             return dscontrole;

@@ -341,7 +341,7 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                                         fp.TypePriseEnCharge = val[IDX_TypePriseEnCharge];
                                     }
                                     lsttype = new List<string>();
-                                    lsttype.Add(Message.HEBERGEMENT_ENFANT);
+                                    lsttype.AddRange(new[] { Message.VAL_OUI, Message.VAL_NON, Message.PHASE_AIGUE, NomType.DENOM_TYPE_UH });
                                     {
                                         if (etab.PASAEnActivite == true)
                                         {
@@ -566,9 +566,9 @@ namespace Quatevia.ENCC.RAMSECE.SERVICE
                 }
                 finally
                 {
+                    if (stream != null) stream.Close();
                     if (!fichierBloque) File.Copy(nomfichier, FichierRepIn);
                     EnregistrerDsControl(ds, fichierBloque, numeroLigne, NomFichierDetailErreurs);
-                    if (stream != null) stream.Close();
 
                     GererEtapeApresControles(!fichierBloque);
                 }

@@ -170,12 +170,13 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 ziplib.FolderToZip = Etat.EtabEnCours.RepFichierIn;
                 ziplib.ZipFileName = Etat.CheminSauvegarde + prefixeFichierSave + ".file";
                 ziplib.ZipFolder();
+                string archiveTemporaire = ziplib.ZipFileName;
 
 
                 // Creation de l'archive définitive à partir de l'archive temporaire et des fichiers Pop
                 ziplib = new QuateviaZipNetLib();
                 ziplib.ZipFileName = Etat.CheminSauvegarde + prefixeFichierSave + ".PMSI";                
-                ziplib.AddFileToZip(Etat.CheminSauvegarde + prefixeFichierSave + ".file");
+                ziplib.AddFileToZip(archiveTemporaire);
 
                 foreach (string nomFichier in listeFichier)
                 {
@@ -183,7 +184,7 @@ namespace Quatevia.ENCC.RamseceBase.SERVICE
                 }
 
                 ziplib.Zip();                
-                File.Delete(Etat.CheminSauvegarde + prefixeFichierSave + ".file");
+                File.Delete(archiveTemporaire);
 
                 return true;
             }
